@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eOkBtnClick : MonoBehaviour
+{
+
+	void OnClick()
+	{
+		// Hides the slot diamond dialog.
+		cSlot.HideDiamonddialog();
+	}
+}
