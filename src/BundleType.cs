@@ -1,0 +1,6 @@
+public enum BundleType
+{
+	IBundle,
+	eBundle,
+	bBundle
+}

@@ -1,0 +1,6 @@
+public enum QuestRewardTypes
+{
+	Coins,
+	Potion,
+	Token
+}

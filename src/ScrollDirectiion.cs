@@ -1,0 +1,5 @@
+public enum ScrollDirectiion
+{
+	Left,
+	Right
+}

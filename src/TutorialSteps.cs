@@ -1,0 +1,6 @@
+public enum TutorialSteps
+{
+	tStepSecondQuestComplete,
+	tStepUpgradeStarted,
+	tStepUpgradeComplete
+}

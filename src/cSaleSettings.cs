@@ -1,0 +1,4 @@
+public static class cSaleSettings
+{
+	public static int isWeekendSale = 0;
+}

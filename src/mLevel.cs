@@ -1,0 +1,7 @@
+/// <summary>
+/// One player level of the economy.
+/// </summary>
+public class mLevel
+{
+	public int PrizeDropRate;
+}

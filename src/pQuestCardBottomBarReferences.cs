@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The quest card's bottom bar.
+/// </summary>
+public class pQuestCardBottomBarReferences : MonoBehaviour
+{
+}

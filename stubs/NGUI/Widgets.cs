@@ -1,0 +1,102 @@
+// Stand-in for NGUI: widgets, labels, sprites, buttons, the UI camera and NGUITools.
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+	public Color color = Color.white;
+	public int width = 100;
+	public int height = 100;
+
+	public float alpha
+	{
+		get { return color.a; }
+		set { color.a = value; }
+	}
+
+	/// <summary>Sizes the widget to its content; the stand-in has no atlas, so the size stays.</summary>
+	public void MakePixelPerfect() { }
+}
+
+public class UILabel : UIWidget
+{
+	public string text = string.Empty;
+	public bool supportEncoding = true;
+	public int maxLineCount;
+	public int lineWidth;
+}
+
+public class UISprite : UIWidget
+{
+	public string spriteName = string.Empty;
+	public float fillAmount = 1f;
+}
+
+public class UICamera : MonoBehaviour
+{
+	public LayerMask eventReceiverMask = -1;
+}
+
+public class UIImageButton : MonoBehaviour
+{
+	public string normalSprite;
+	public string hoverSprite;
+	public string pressedSprite;
+}
+
+public class UIButtonScale : MonoBehaviour { }
+
+public class UISpriteAnimation : MonoBehaviour
+{
+	public string namePrefix = string.Empty;
+}
+
+/// <summary>Lays its active children out in rows of maxPerLine, cellWidth and cellHeight apart.</summary>
+public class UIGrid : MonoBehaviour
+{
+	public int maxPerLine;
+	public float cellWidth = 200f;
+	public float cellHeight = 200f;
+
+	public void Reposition()
+	{
+		int i = 0;
+		foreach (Transform child in transform)
+		{
+			if (!child.gameObject.activeSelf)
+				continue;
+			int x = maxPerLine > 0 ? i % maxPerLine : i;
+			int y = maxPerLine > 0 ? i / maxPerLine : 0;
+			child.localPosition = new Vector3(cellWidth * x, -cellHeight * y, child.localPosition.z);
+			i++;
+		}
+	}
+}
+
+/// <summary>Forwards a click on its object to functionName on target (its own object when none).</summary>
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		GameObject receiver = target != null ? target : gameObject;
+		if (!string.IsNullOrEmpty(functionName))
+			receiver.SendMessage(functionName, gameObject);
+	}
+}
+
+public static class NGUITools
+{
+	public static void SetActive(GameObject go, bool state)
+	{
+		if (go != null)
+			go.SetActive(state);
+	}
+
+	public static void SetActiveSelf(GameObject go, bool state)
+	{
+		if (go != null)
+			go.SetActive(state);
+	}
+}
