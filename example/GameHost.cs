@@ -18,10 +18,20 @@ namespace Host
 		/// <summary>Registers the scenes and prefabs, then opens the main menu as the game's start does.</summary>
 		public void Start()
 		{
+			PointServerAtThisMachine();
 			Engine.Reset();
 			Scenes.Register();
 			cUI.SetUI(cUI.UI.mainMenu);
 			Engine.Run(0);
+		}
+
+		/// <summary>The game's server URLs go to GAME_SERVER_URL, by default a port on this machine.</summary>
+		static void PointServerAtThisMachine()
+		{
+			string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL") ?? "http://127.0.0.1:8080/";
+			gConstants.BASE_URL = server;
+			gConstants.SERVER_URL_IAP = server + "iap/ins_iap";
+			cServerController.badDataUrl = server + "errors";
 		}
 
 		public void Execute(string line)

@@ -12,6 +12,7 @@ namespace Host
 			string line;
 			while ((line = Console.ReadLine()) != null)
 				host.Execute(line);
+			UnityEngine.Application.Quit();
 		}
 	}
 }

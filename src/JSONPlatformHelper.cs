@@ -13,13 +13,13 @@ public class JSONPlatformHelper
 	// JSON stuff
 	public static string ToJSON(object obj)
 	{
-		return string.Empty;
+		return Newtonsoft.Json.JsonConvert.SerializeObject(obj);
 	}
 
 	// for Unity, which doesn't have a built-in beautifer/formatter
 	public static string Beautify(string raw)
 	{
-		return string.Empty;
+		return Newtonsoft.Json.Linq.JToken.Parse(raw).ToString(Newtonsoft.Json.Formatting.Indented);
 	}
 
 	/// <summary>
@@ -39,6 +39,7 @@ public class JSONPlatformHelper
 		// types.
 		System.Collections.Generic.Stack<object> objectStack = new System.Collections.Generic.Stack<object>();
 		object lastObject = null;
+		object scalar = null;
 
 		using (var stringReader = new System.IO.StringReader(jsonString))
 		{
@@ -139,6 +140,10 @@ public class JSONPlatformHelper
 
 							break;
 						default:
+							if (objectStack.Count == 0)
+							{
+								scalar = jsonReader.Value;
+							}
 							// Nulls inside arrays are dropped, so a list can be shorter than in
 							// the source. Nulls under a key are kept as null entries.
 							if ((lastObject != null)
@@ -165,12 +170,11 @@ public class JSONPlatformHelper
 					}
 				}
 
-				// When no array or object was seen, the result is taken from the reader's current
-				// Value.
+				// When no array or object was seen, the result is the scalar read at the root.
 				if (lastObject == null)
 				{
 					// Must of been a plain type! Not an object or array. We can ignore the stack check below
-					lastObject = jsonReader.Value;
+					lastObject = scalar;
 				}
 			}
 		}
@@ -206,7 +210,7 @@ public class JSONPlatformHelper
 
 	public static void DeleteDirectory(string path, bool recursive)
 	{
-		System.IO.Directory.Delete(path, true);
+		System.IO.Directory.Delete(path, recursive);
 	}
 
 	public static void CreateDirectory(string path)

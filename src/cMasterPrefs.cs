@@ -1,11 +1,16 @@
-using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
 
 /// <summary>
 /// The player's saved state: every counter and flag the screens read and spend, with the values of
-/// a new player.
+/// a new player. It loads from the save file on first use and is written back by WriteToDisk and
+/// when the game quits.
 /// </summary>
 public class cMasterPrefs
 {
+	private const string kFileName = "prefs.json";
+
 	private static cMasterPrefs instance;
 
 	public static cMasterPrefs Instance
@@ -14,7 +19,7 @@ public class cMasterPrefs
 		{
 			if (instance == null)
 			{
-				instance = new cMasterPrefs();
+				instance = Load();
 			}
 			return instance;
 		}
@@ -54,8 +59,74 @@ public class cMasterPrefs
 	public int IapGoldbarsCount { get; set; } = 0;
 	public int IapGoldbarsPrice { get; set; } = 0;
 
+
+	/// <summary>
+	/// Prize counts by "table_prize_color".
+	/// </summary>
+	public Dictionary<string, int> Prizes { get; set; } = new Dictionary<string, int>();
+
+	/// <summary>
+	/// Upgrade levels and research by "type_id".
+	/// </summary>
+	public Dictionary<string, mUpgradeState> Upgrades { get; set; } = new Dictionary<string, mUpgradeState>();
+
+	/// <summary>
+	/// The unlocked cell indexes of each quest card.
+	/// </summary>
+	public Dictionary<int, List<int>> UnlockedQuestCells { get; set; } = new Dictionary<int, List<int>>();
+
+	public List<TutorialSteps> CompletedTutorialSteps { get; set; } = new List<TutorialSteps>();
+
+	/// <summary>
+	/// The karma power-up and its fill on each table: ocean, then jungle.
+	/// </summary>
+	public int[] TableKarmaTypes { get; set; } = { (int)KarmaType.Ice, (int)KarmaType.Volcano };
+	public float[] TableKarmaFills { get; set; } = { 0f, 0f };
+
+	private static string FilePath
+	{
+		get { return JSONPlatformHelper.CombinePath(Application.persistentDataPath, kFileName); }
+	}
+
 	public void WriteToDisk()
 	{
-		throw new NotImplementedException("issue #3");
+		JSONPlatformHelper.WriteJSONToFile(this, FilePath);
+	}
+
+	/// <summary>
+	/// A new player when there is no save file; otherwise each saved value over the new player's.
+	/// </summary>
+	private static cMasterPrefs Load()
+	{
+		cMasterPrefs prefs = new cMasterPrefs();
+		Application.quitting -= SaveOnQuit;
+		Application.quitting += SaveOnQuit;
+		if (!JSONPlatformHelper.FileExists(FilePath))
+		{
+			return prefs;
+		}
+		Dictionary<string, object> saved = JSONPlatformHelper.GetObjectFromJSON<Dictionary<string, object>>(FilePath);
+		if (saved == null)
+		{
+			cServerController.Instance.SendBadData(gConstants.ErrorCodes.BadPrefsDataNullLoad, FilePath);
+			return prefs;
+		}
+		foreach (PropertyInfo property in typeof(cMasterPrefs).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+		{
+			object value;
+			if (saved.TryGetValue(property.Name, out value) && value != null)
+			{
+				property.SetValue(prefs, Newtonsoft.Json.Linq.JToken.FromObject(value).ToObject(property.PropertyType));
+			}
+		}
+		return prefs;
+	}
+
+	private static void SaveOnQuit()
+	{
+		if (instance != null)
+		{
+			instance.WriteToDisk();
+		}
 	}
 }

@@ -1,22 +1,25 @@
+/// <summary>
+/// The karma power-up of each table and how full its karma is.
+/// </summary>
 public static class cTableCurrentKarmas
 {
 	public static int GetKarmaTypeForTable(int tableId)
 	{
-		throw new System.NotImplementedException("issue #3");
+		return cMasterPrefs.Instance.TableKarmaTypes[tableId];
 	}
 
 	public static float GetKarmaFillForTable(int tableId)
 	{
-		throw new System.NotImplementedException("issue #3");
+		return cMasterPrefs.Instance.TableKarmaFills[tableId];
 	}
 
 	public static void SetKarmaTypeForTable(int tableId, int karmaType)
 	{
-		throw new System.NotImplementedException("issue #3");
+		cMasterPrefs.Instance.TableKarmaTypes[tableId] = karmaType;
 	}
 
 	public static void SetKarmaTypeForCurrentTable(int karmaType)
 	{
-		throw new System.NotImplementedException("issue #3");
+		SetKarmaTypeForTable(cMasterPrefs.Instance.TableId, karmaType);
 	}
 }

@@ -1,17 +1,26 @@
+/// <summary>
+/// The tutorial steps the player has completed.
+/// </summary>
 public static class cTutorialData
 {
 	public static bool IsTutorialStepInComplete(TutorialSteps step)
 	{
-		throw new System.NotImplementedException("issue #3");
+		return !cMasterPrefs.Instance.CompletedTutorialSteps.Contains(step);
 	}
 
 	public static void MarkTutorialStepComplete(TutorialSteps step)
 	{
-		throw new System.NotImplementedException("issue #3");
+		if (IsTutorialStepInComplete(step))
+		{
+			cMasterPrefs.Instance.CompletedTutorialSteps.Add(step);
+		}
 	}
 
+	/// <summary>
+	/// A step's tutorial shows until the step is complete.
+	/// </summary>
 	public static bool ShouldShowTutorial(TutorialSteps step)
 	{
-		throw new System.NotImplementedException("issue #3");
+		return IsTutorialStepInComplete(step);
 	}
 }

@@ -16,10 +16,11 @@ namespace Game.Tests
 		public readonly GameHost Host;
 		public readonly string SaveFolder;
 
-		public TestGame(Action<cMasterPrefs> prepare = null)
+		/// <summary>A new player, changed by prepare; with saveFolder, the player saved there.</summary>
+		public TestGame(Action<cMasterPrefs> prepare = null, string saveFolder = null)
 		{
 			Engine.Reset();
-			SaveFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+			SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(SaveFolder);
 			Environment.SetEnvironmentVariable("GAME_DATA_PATH", SaveFolder);
 			typeof(cMasterPrefs).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);

@@ -38,6 +38,15 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Raised when the game quits.</summary>
+		public static event Action quitting;
+
+		public static void Quit()
+		{
+			if (quitting != null)
+				quitting();
+		}
+
 		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 	}
 
