@@ -21,6 +21,7 @@ namespace Host
 			PointServerAtThisMachine();
 			Engine.Reset();
 			Scenes.Register();
+			new GameObject("Game").AddComponent<eGameStart>();
 			cUI.SetUI(cUI.UI.mainMenu);
 			Engine.Run(0);
 		}

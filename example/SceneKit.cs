@@ -76,6 +76,35 @@ namespace Host
 			return go.AddComponent(type);
 		}
 
+		/// <summary>A child that starts hidden.</summary>
+		public static GameObject Hidden(GameObject parent, string name)
+		{
+			GameObject go = Child(parent, name);
+			go.SetActive(false);
+			return go;
+		}
+
+		/// <summary>A label child showing text.</summary>
+		public static UILabel Label(GameObject parent, string name, string text = "")
+		{
+			UILabel label = Add<UILabel>(parent, name);
+			label.text = text;
+			return label;
+		}
+
+		/// <summary>The HUD's dialogs, all closed, each purchase dialog with its OK button.</summary>
+		public static pHudDialogsReferences HudDialogs(GameObject root)
+		{
+			pHudDialogsReferences dialogs = Holder<pHudDialogsReferences>(root, "HudDialogs");
+			dialogs.karmaBuyBtn.transform.parent = dialogs.karmaDialog.transform;
+			dialogs.karmaUseBtn.transform.parent = dialogs.karmaDialog.transform;
+			foreach (GameObject dialog in new[] { dialogs.errorDialog, dialogs.networkDialog, dialogs.iosPaymentsDialog, dialogs.googleLoginDialog })
+				Button<eShopDlgClosed>(dialog, dialog.name + "Ok");
+			foreach (Transform child in dialogs.transform)
+				child.gameObject.SetActive(false);
+			return dialogs;
+		}
+
 		/// <summary>The loading overlay every screen starts with.</summary>
 		public static void LoadingView(GameObject root)
 		{

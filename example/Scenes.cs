@@ -8,8 +8,9 @@ namespace Host
 	{
 		public static void Register()
 		{
-			Engine.RegisterScene("mainMenu", MainMenu);
-			foreach (string screen in new[] { "shop", "quest", "coinLab", "prizeCabinet", "slotMachine", "grandWheel" })
+			Engine.RegisterScene("mainMenu", MainMenuScene.Build);
+			Engine.RegisterScene("shop", ShopScene.Build);
+			foreach (string screen in new[] { "quest", "coinLab", "prizeCabinet", "slotMachine", "grandWheel" })
 			{
 				string name = screen;
 				Engine.RegisterScene(name, () => Empty(name));
@@ -21,17 +22,6 @@ namespace Host
 		{
 			GameObject root = new GameObject(name);
 			SceneKit.LoadingView(root);
-		}
-
-		static void MainMenu()
-		{
-			GameObject root = new GameObject("MainMenu");
-			SceneKit.LoadingView(root);
-			SceneKit.Audio(root);
-			pHudReferences hud = SceneKit.Holder<pHudReferences>(root, "HudReferences");
-			hud.menuDialog.SetActive(false);
-			SceneKit.Button<eQuestClicked>(root, "QuestButton");
-			root.AddComponent<eMainMenuSceneLoad>();
 		}
 	}
 }

@@ -38,9 +38,12 @@ public static class cHud
 		return cTable.pigmyAmbush;
 	}
 
+	/// <summary>
+	/// The fairy that asks the player to rate the game.
+	/// </summary>
 	public static void StartShowingRateUsFairy()
 	{
-		throw new System.NotImplementedException("issue #4");
+		NGUITools.SetActive(refs.rateUsFairy, true);
 	}
 
 	public static void ShowNextPrizeOnFillBar2D()

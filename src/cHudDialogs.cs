@@ -1,54 +1,109 @@
+using UnityEngine;
+
+/// <summary>
+/// The HUD's dialogs: one open at a time over a blocker, and the purchase waiter.
+/// </summary>
 public static class cHudDialogs
 {
 	public static mHudDialogs.DialogId currentDialogId = mHudDialogs.DialogId.none;
 
 	public static void EnableWaiter()
 	{
-		throw new System.NotImplementedException("issue #4");
+		NGUITools.SetActive(GetReferences().waiter, true);
 	}
 
 	public static void DisableWaiter()
 	{
-		throw new System.NotImplementedException("issue #4");
+		NGUITools.SetActive(GetReferences().waiter, false);
 	}
 
 	public static void ShowErrorDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		ShowDialog(mHudDialogs.DialogId.error);
 	}
 
 	public static void ShowNetworkDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		ShowDialog(mHudDialogs.DialogId.network);
 	}
 
 	public static void ShowEnableIOSPaymentsDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		ShowDialog(mHudDialogs.DialogId.iosPayments);
 	}
 
 	public static void ShowGoogleLoginError()
 	{
-		throw new System.NotImplementedException("issue #4");
+		ShowDialog(mHudDialogs.DialogId.googleLogin);
+	}
+
+	/// <summary>
+	/// Opens the dialog over the blocker; the waiter gives way to it.
+	/// </summary>
+	public static void ShowDialog(mHudDialogs.DialogId id)
+	{
+		pHudDialogsReferences refs = GetReferences();
+		CloseDialog();
+		NGUITools.SetActive(refs.waiter, false);
+		NGUITools.SetActive(refs.blocker, true);
+		NGUITools.SetActive(GetDialog(refs, id), true);
+		currentDialogId = id;
 	}
 
 	public static void ClosePurchaseDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		CloseDialog();
 	}
 
 	public static void CloseDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		pHudDialogsReferences refs = GetReferences();
+		NGUITools.SetActive(GetDialog(refs, currentDialogId), false);
+		NGUITools.SetActive(refs.blocker, false);
+		currentDialogId = mHudDialogs.DialogId.none;
 	}
 
+	/// <summary>
+	/// The karma dialog offers to buy a potion when none is left, and to use one otherwise.
+	/// </summary>
 	public static void UpdateKarmaDlgBuyBtn()
 	{
-		throw new System.NotImplementedException("issue #4");
+		pHudDialogsReferences refs = GetReferences();
+		bool hasPotions = cMasterPrefs.Instance.InstantKarmaCount > 0;
+		NGUITools.SetActive(refs.karmaBuyBtn, !hasPotions);
+		NGUITools.SetActive(refs.karmaUseBtn, hasPotions);
 	}
 
 	public static void HideChangeUpcomingDialog()
 	{
-		throw new System.NotImplementedException("issue #4");
+		throw new System.NotImplementedException("issue #7");
+	}
+
+	private static GameObject GetDialog(pHudDialogsReferences refs, mHudDialogs.DialogId id)
+	{
+		switch (id)
+		{
+			case mHudDialogs.DialogId.error:
+				return refs.errorDialog;
+			case mHudDialogs.DialogId.network:
+				return refs.networkDialog;
+			case mHudDialogs.DialogId.iosPayments:
+				return refs.iosPaymentsDialog;
+			case mHudDialogs.DialogId.googleLogin:
+				return refs.googleLoginDialog;
+			case mHudDialogs.DialogId.needMoreCoins:
+				return refs.needMoreCoinsDialog;
+			case mHudDialogs.DialogId.karma:
+				return refs.karmaDialog;
+			case mHudDialogs.DialogId.upcomingPrize:
+				return refs.upcomingPrizeDialog;
+			default:
+				return null;
+		}
+	}
+
+	private static pHudDialogsReferences GetReferences()
+	{
+		return GameObject.Find("HudDialogs").GetComponent<pHudDialogsReferences>();
 	}
 }

@@ -1,4 +1,10 @@
+/// <summary>
+/// How the shop holds its sales.
+/// </summary>
 public static class cSaleSettings
 {
-	public static int isWeekendSale = 0;
+	/// <summary>
+	/// 1 when sales run on weekends as well as in an event sale; 0 when only an event sale runs.
+	/// </summary>
+	public static int isWeekendSale = gEconomy.generalSettings.isWeekendSale;
 }

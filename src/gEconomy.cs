@@ -98,7 +98,7 @@ public static class gEconomy
 			upgradesKarma[entry.Key] = upgrade;
 		}
 
-		generalSettings.minKarma = System.Convert.ToSingle(((Dictionary<string, object>)data["generalSettings"])["minKarma"]);
+		generalSettings = Newtonsoft.Json.Linq.JToken.FromObject(data["generalSettings"]).ToObject<mGeneralSettings>();
 
 		recipes = new Dictionary<string, int[][]>();
 		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)data["recipes"])

@@ -6,14 +6,12 @@ public class mHudDialogs
 	public enum DialogId
 	{
 		none,
-		purchase,
-		waiter,
 		error,
 		network,
 		iosPayments,
 		googleLogin,
+		needMoreCoins,
 		karma,
-		upcomingPrize,
-		bundle
+		upcomingPrize
 	}
 }

@@ -1,11 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// The main menu's HUD: the counters and the menu dialog.
+/// The main menu's HUD: the counters, the menu dialog and the rate-us fairy.
 /// </summary>
 public class pHudReferences : MonoBehaviour
 {
 	public UILabel coinsLbl;
 	public UILabel potionsLbl;
 	public GameObject menuDialog;
+	public GameObject rateUsFairy;
 }

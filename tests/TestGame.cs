@@ -27,6 +27,15 @@ namespace Game.Tests
 			cUI.activeId = cUI.UI.none;
 			cUI.sender = cUI.UI.none;
 			cUI.redirectOnCloseUI = cUI.UI.none;
+			cHudDialogs.currentDialogId = mHudDialogs.DialogId.none;
+			foreach (FieldInfo listeners in typeof(MSShopManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+				if (typeof(Delegate).IsAssignableFrom(listeners.FieldType))
+					listeners.SetValue(null, null);
+			UnityEngine.Advertisements.Advertisement.hasFill = true;
+			GameAnalyticsSDK.GameAnalytics.events.Clear();
+			cSaleSettings.isWeekendSale = gEconomy.generalSettings.isWeekendSale;
+			gEconomy.generalSettings.eventSaleStart = 0;
+			gEconomy.generalSettings.eventSaleEnd = 0;
 			if (prepare != null)
 				prepare(cMasterPrefs.Instance);
 			Host = new GameHost(output);
@@ -45,6 +54,19 @@ namespace Game.Tests
 		public static GameObject Find(string name)
 		{
 			return GameObject.Find(name);
+		}
+
+		public static string Label(string name)
+		{
+			return GameObject.Find(name).GetComponent<UILabel>().text;
+		}
+
+		/// <summary>Opens the event sale window around now, or closes it.</summary>
+		public static void SetEventSale(bool running)
+		{
+			double now = cUtils.ConvertFromTimeToUnix(DateTime.Now);
+			gEconomy.generalSettings.eventSaleStart = running ? now - 60 : 0;
+			gEconomy.generalSettings.eventSaleEnd = running ? now + 3600 : 0;
 		}
 	}
 }

@@ -32,6 +32,16 @@ public static class MSShopManager
 		products = productIds;
 	}
 
+	/// <summary>
+	/// A store's answer that the purchase was paid. Only a test calls this: no start, setting or
+	/// host command does.
+	/// </summary>
+	public static void CompletePurchase(string productId, string receipt, string signature)
+	{
+		if (purchaseSuccessListeners != null)
+			purchaseSuccessListeners(new MSShopTranResult { productId = productId }, receipt, signature);
+	}
+
 	/// <summary>No payment can be made here: the purchase fails with error code 1 (not paid).</summary>
 	public static void StartPurchase(string productId)
 	{
