@@ -10,7 +10,9 @@ namespace Host
 		{
 			Engine.RegisterScene("mainMenu", MainMenuScene.Build);
 			Engine.RegisterScene("shop", ShopScene.Build);
-			foreach (string screen in new[] { "quest", "coinLab", "prizeCabinet", "slotMachine", "grandWheel" })
+			Engine.RegisterScene("quest", QuestScene.Build);
+			Resources.Register(eQuestIslandClick.QUESTCARDPREFAB, QuestScene.QuestCardPrefab);
+			foreach (string screen in new[] { "coinLab", "prizeCabinet", "slotMachine", "grandWheel" })
 			{
 				string name = screen;
 				Engine.RegisterScene(name, () => Empty(name));

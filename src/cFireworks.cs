@@ -1,14 +1,21 @@
+/// <summary>
+/// The fireworks over the quest map when a quest card is revealed.
+/// </summary>
 public static class cFireworks
 {
+	/// <summary>
+	/// True while fireworks for a quest card play.
+	/// </summary>
 	public static bool isQuestFireWork = false;
 
 	public static void StartFireworks()
 	{
-		throw new System.NotImplementedException("issue #5");
+		NGUITools.SetActive(cQuest.refs.fireworks, true);
 	}
 
 	public static void StopFireworks()
 	{
-		throw new System.NotImplementedException("issue #5");
+		isQuestFireWork = false;
+		NGUITools.SetActive(cQuest.refs.fireworks, false);
 	}
 }

@@ -75,6 +75,11 @@ public class cMasterPrefs
 	/// </summary>
 	public Dictionary<int, List<int>> UnlockedQuestCells { get; set; } = new Dictionary<int, List<int>>();
 
+	/// <summary>
+	/// The achievements reported to the platform.
+	/// </summary>
+	public List<int> ReportedAchievements { get; set; } = new List<int>();
+
 	public List<TutorialSteps> CompletedTutorialSteps { get; set; } = new List<TutorialSteps>();
 
 	/// <summary>

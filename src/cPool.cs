@@ -1,12 +1,43 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The pool of prizes the locked prize cells of the current quest card still need.
+/// </summary>
 public static class cPool
 {
+	private static readonly List<mNextPrize> neededPool = new List<mNextPrize>();
+
+	/// <summary>
+	/// Fills the pool with count of each prize a locked cell still needs.
+	/// </summary>
 	public static void InitializeNeededPool(int count)
 	{
-		throw new System.NotImplementedException("issue #7");
+		neededPool.Clear();
+		int questId = cMasterPrefs.Instance.CurrentQuestCard;
+		mQuestCard card;
+		if (!gEconomy.questCardsList.TryGetValue(questId, out card))
+		{
+			return;
+		}
+		for (int i = 0; i < card.questCells; i++)
+		{
+			mQuestCell cell = card.cellsList[i];
+			if (cell.type == gConstants.kPrizeCell && cQuestData.IsQuestCellLocked(questId, i)
+				&& !cPrizeData.HasEnoughPrize(gConstants.TableIdJungle, cell.prizeId, cell.prizeColor, cell.quantity))
+			{
+				for (int n = 0; n < count; n++)
+				{
+					mNextPrize prize = new mNextPrize();
+					prize.prizeId = cell.prizeId;
+					prize.prizeColor = cell.prizeColor;
+					neededPool.Add(prize);
+				}
+			}
+		}
 	}
 
 	public static bool IsNeededPrizeAvailable()
 	{
-		throw new System.NotImplementedException("issue #7");
+		return neededPool.Count > 0;
 	}
 }

@@ -366,6 +366,8 @@ public static class cQuest
 
 
 	public static void ShowTutorialDialog(){
+		NGUITools.SetActive(dlgRefs.blocker, true);
+		NGUITools.SetActive(dlgRefs.questTutorialDialog, true);
 	}
 
 

@@ -21,7 +21,34 @@ public static class cQuestData
 		if (!cells.Contains(cellIndex))
 		{
 			cells.Add(cellIndex);
+			if (questId == cMasterPrefs.Instance.CurrentQuestCard && IsQuestCardRevealed(questId))
+			{
+				CompleteCurrentQuestCard(gEconomy.questCardsList[questId]);
+			}
 		}
+	}
+
+	/// <summary>
+	/// Pays the card's reward and moves the player on to the next card; closing the card then plays
+	/// the map's unlock and completion refreshes.
+	/// </summary>
+	private static void CompleteCurrentQuestCard(mQuestCard card)
+	{
+		if (card.rewardType == QuestRewardTypes.Coins)
+		{
+			cData.AddCoins(card.rewardQuantity);
+		}
+		else if (card.rewardType == QuestRewardTypes.Potion)
+		{
+			cData.AddPotions(card.rewardQuantity);
+		}
+		else if (card.rewardType == QuestRewardTypes.Token)
+		{
+			cData.AddSpinTokens(card.rewardQuantity);
+		}
+		cMasterPrefs.Instance.CurrentQuestCard = card.id + 1;
+		cQuest.SetQuestCardLocked(card.id);
+		cQuest.RefresCellUnLockedLabel(card.id);
 	}
 
 	public static int GetUnlockedQuestCellsCount(int questId)

@@ -23,6 +23,7 @@ public class pQuestReferences : MonoBehaviour
 	public GameObject questTutorialArrow;
 	public GameObject questCardTutorialArrow;
 	public GameObject miniFireWorks;
+	public GameObject fireworks;
 	public UICamera jigsawCam;
 
 	void CallUnlockNewQuestCard()

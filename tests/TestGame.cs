@@ -28,6 +28,12 @@ namespace Game.Tests
 			cUI.sender = cUI.UI.none;
 			cUI.redirectOnCloseUI = cUI.UI.none;
 			cHudDialogs.currentDialogId = mHudDialogs.DialogId.none;
+			gSimulation.isRedirectedToQuest = false;
+			gSimulation.currentTier = 1;
+			cQuest.isNewCardUnlocked = false;
+			cQuest.isNewCompleted = false;
+			cQuestCard.isCellPurchased = false;
+			Social.reportedAchievements.Clear();
 			foreach (FieldInfo listeners in typeof(MSShopManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
 				if (typeof(Delegate).IsAssignableFrom(listeners.FieldType))
 					listeners.SetValue(null, null);

@@ -129,6 +129,7 @@ namespace UnityEngine
 				destroyQueue.Remove(entry);
 				DestroyNow(entry.Key);
 			}
+			StartPending();
 		}
 
 		static void Frame()
@@ -140,12 +141,7 @@ namespace UnityEngine
 				fixedTime += FixedStep;
 				Broadcast("FixedUpdate");
 			}
-			foreach (MonoBehaviour mb in Live())
-				if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed)
-				{
-					mb.started = true;
-					Message(mb, "Start");
-				}
+			StartPending();
 			Broadcast("Update");
 			foreach (MonoBehaviour mb in Live())
 				RunInvocations(mb);
@@ -153,6 +149,17 @@ namespace UnityEngine
 				RunCoroutines(mb);
 			Broadcast("LateUpdate");
 			Flush();
+		}
+
+		/// <summary>Start for every active component that has not had it, before it first updates.</summary>
+		static void StartPending()
+		{
+			foreach (MonoBehaviour mb in Live())
+				if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed)
+				{
+					mb.started = true;
+					Message(mb, "Start");
+				}
 		}
 
 		static void Broadcast(string message)
@@ -484,6 +491,14 @@ namespace UnityEngine
 				Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
 				for (int i = 0; i < array.Length; i++)
 					copy.SetValue(Remap(array.GetValue(i), map), i);
+				return copy;
+			}
+			IList list = value as IList;
+			if (list != null && value.GetType().IsGenericType)
+			{
+				IList copy = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list)
+					copy.Add(Remap(item, map));
 				return copy;
 			}
 			if (value.GetType().IsDefined(typeof(SerializableAttribute), false) && value.GetType().IsClass && !(value is Delegate) && !(value is IEnumerable))

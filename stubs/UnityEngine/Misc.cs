@@ -121,6 +121,20 @@ namespace UnityEngine
 		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
 	}
 
+	/// <summary>The platform's social service: it keeps the achievements reported to it.</summary>
+	public static class Social
+	{
+		public static readonly List<string> reportedAchievements = new List<string>();
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			if (progress >= 100.0 && !reportedAchievements.Contains(achievementID))
+				reportedAchievements.Add(achievementID);
+			if (callback != null)
+				callback(true);
+		}
+	}
+
 	public static class Input
 	{
 		public static bool multiTouchEnabled { get; set; }
