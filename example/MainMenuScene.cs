@@ -14,6 +14,7 @@ namespace Host
 			hud.menuDialog.SetActive(false);
 			hud.rateUsFairy.SetActive(false);
 			SceneKit.Button<eQuestClicked>(root, "QuestButton");
+			SceneKit.Label(root, "LabNotification");
 
 			pHudDialogsReferences dialogs = SceneKit.HudDialogs(root);
 			cNeedMoreCoinsDailog needMore = dialogs.needMoreCoinsDialog.AddComponent<cNeedMoreCoinsDailog>();

@@ -12,7 +12,8 @@ namespace Host
 			Engine.RegisterScene("shop", ShopScene.Build);
 			Engine.RegisterScene("quest", QuestScene.Build);
 			Resources.Register(eQuestIslandClick.QUESTCARDPREFAB, QuestScene.QuestCardPrefab);
-			foreach (string screen in new[] { "coinLab", "prizeCabinet", "slotMachine", "grandWheel" })
+			Engine.RegisterScene("coinLab", CoinLabScene.Build);
+			foreach (string screen in new[] { "prizeCabinet", "slotMachine", "grandWheel" })
 			{
 				string name = screen;
 				Engine.RegisterScene(name, () => Empty(name));

@@ -1047,8 +1047,8 @@ public static class cCoinLab
 
 		infoLabel.maxLineCount = 7;
 		infoLabel.lineWidth = 350;
-		NGUITools.SetActive(refs.infoDialog, true);
-		NGUITools.SetActive(refs.dlgBlocker, true);
+		Activate(refs.infoDialog);
+		Activate(refs.dlgBlocker);
 	}
 
 	private static void SetTutorialArrowState()

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the object the game starts with: counts the session and registers the store's listeners,
-/// once for the run.
+/// On the object the game starts with, kept for the whole run: counts the session and registers the
+/// store's listeners, then advances the coin lab's research every frame on every screen.
 /// </summary>
 public class eGameStart : MonoBehaviour
 {
@@ -11,5 +11,10 @@ public class eGameStart : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 		cMasterPrefs.Instance.SessionNumber++;
 		cShop.Initialize();
+	}
+
+	void Update()
+	{
+		cCoinLab.Tick();
 	}
 }

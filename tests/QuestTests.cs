@@ -32,7 +32,7 @@ namespace Game.Tests
 			prefs.Prizes["1_2_2"] = 1;
 			prefs.Prizes["1_5_2"] = 1;
 			prefs.Upgrades["Chip_6"] = new mUpgradeState { upgradelevel = 1 };
-			prefs.Upgrades["Karma_9"] = new mUpgradeState { upgradelevel = 1 };
+			prefs.Upgrades["Karma_4"] = new mUpgradeState { upgradelevel = 1 };
 		}
 
 		[Fact]

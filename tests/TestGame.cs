@@ -34,6 +34,8 @@ namespace Game.Tests
 			cQuest.isNewCompleted = false;
 			cQuestCard.isCellPurchased = false;
 			Social.reportedAchievements.Clear();
+			cCoinLab.OnClose();
+			typeof(cCoinLab).GetField("coinTickStamp", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
 			foreach (FieldInfo listeners in typeof(MSShopManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
 				if (typeof(Delegate).IsAssignableFrom(listeners.FieldType))
 					listeners.SetValue(null, null);
