@@ -9,11 +9,13 @@ namespace Host
 		public static void Register()
 		{
 			Engine.RegisterScene("mainMenu", MainMenuScene.Build);
+			Resources.Register("QuestPrizeBox", MainMenuScene.QuestPrizeBoxPrefab);
 			Engine.RegisterScene("shop", ShopScene.Build);
 			Engine.RegisterScene("quest", QuestScene.Build);
 			Resources.Register(eQuestIslandClick.QUESTCARDPREFAB, QuestScene.QuestCardPrefab);
 			Engine.RegisterScene("coinLab", CoinLabScene.Build);
-			foreach (string screen in new[] { "prizeCabinet", "slotMachine", "grandWheel" })
+			Engine.RegisterScene("prizeCabinet", PrizeCabinetScene.Build);
+			foreach (string screen in new[] { "slotMachine", "grandWheel" })
 			{
 				string name = screen;
 				Engine.RegisterScene(name, () => Empty(name));

@@ -12,6 +12,8 @@ public static class cHud
 		refs = GameObject.Find("HudReferences").GetComponent<pHudReferences>();
 		SetCoinText(cMasterPrefs.Instance.Coins.ToString());
 		UpdatePotionCount();
+		UpdatePrizeDropperBar();
+		ShowNextPrizeOnFillBar2D();
 	}
 
 	public static void SetCoinText(string text)
@@ -46,18 +48,26 @@ public static class cHud
 		NGUITools.SetActive(refs.rateUsFairy, true);
 	}
 
+	/// <summary>
+	/// Shows the prize the bar drops next at the bar's end.
+	/// </summary>
 	public static void ShowNextPrizeOnFillBar2D()
 	{
-		throw new System.NotImplementedException("issue #7");
+		mNextPrize next = cNextBarPrize.GetNextPrize();
+		refs.nextPrizeSprite.spriteName = cQuestCard.GetPrizeSpriteName(cMasterPrefs.Instance.TableId, next.prizeId, next.prizeColor);
 	}
 
 	public static void ShowGlowOnPrizeChange()
 	{
-		throw new System.NotImplementedException("issue #7");
+		NGUITools.SetActive(refs.prizeGlow, true);
 	}
 
+	/// <summary>
+	/// Fills the prize bar by the coins dropped toward the level's prize drop rate.
+	/// </summary>
 	public static void UpdatePrizeDropperBar()
 	{
-		throw new System.NotImplementedException("issue #7");
+		int dropRate = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate;
+		refs.prizeBar.fillAmount = Mathf.Clamp01((float)cMasterPrefs.Instance.PrizeDropperCoins / dropRate);
 	}
 }

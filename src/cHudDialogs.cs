@@ -74,9 +74,21 @@ public static class cHudDialogs
 		NGUITools.SetActive(refs.karmaUseBtn, hasPotions);
 	}
 
+	/// <summary>
+	/// Opens the upcoming-prize dialog with the prize the bar drops next.
+	/// </summary>
+	public static void ShowChangeUpcomingDialog()
+	{
+		ShowDialog(mHudDialogs.DialogId.upcomingPrize);
+		GetReferences().upcomingPrizeDialog.GetComponent<cuUpcomingPrize>().Show();
+	}
+
 	public static void HideChangeUpcomingDialog()
 	{
-		throw new System.NotImplementedException("issue #7");
+		if (currentDialogId == mHudDialogs.DialogId.upcomingPrize)
+		{
+			CloseDialog();
+		}
 	}
 
 	private static GameObject GetDialog(pHudDialogsReferences refs, mHudDialogs.DialogId id)

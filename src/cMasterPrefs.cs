@@ -80,6 +80,11 @@ public class cMasterPrefs
 	/// </summary>
 	public List<int> ReportedAchievements { get; set; } = new List<int>();
 
+	/// <summary>
+	/// The prize the prize bar drops next.
+	/// </summary>
+	public mNextPrize NextPrize { get; set; } = new mNextPrize();
+
 	public List<TutorialSteps> CompletedTutorialSteps { get; set; } = new List<TutorialSteps>();
 
 	/// <summary>

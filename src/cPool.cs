@@ -6,12 +6,14 @@ using System.Collections.Generic;
 public static class cPool
 {
 	private static readonly List<mNextPrize> neededPool = new List<mNextPrize>();
+	private static bool initialized = false;
 
 	/// <summary>
 	/// Fills the pool with count of each prize a locked cell still needs.
 	/// </summary>
 	public static void InitializeNeededPool(int count)
 	{
+		initialized = true;
 		neededPool.Clear();
 		int questId = cMasterPrefs.Instance.CurrentQuestCard;
 		mQuestCard card;
@@ -36,8 +38,30 @@ public static class cPool
 		}
 	}
 
+	/// <summary>
+	/// The pool is first filled, one of each, when it is first asked for.
+	/// </summary>
 	public static bool IsNeededPrizeAvailable()
 	{
+		if (!initialized)
+		{
+			InitializeNeededPool(1);
+		}
 		return neededPool.Count > 0;
+	}
+
+	/// <summary>
+	/// Takes one needed prize out of the pool at random; null when none is left.
+	/// </summary>
+	public static mNextPrize TakeNeededPrize()
+	{
+		if (!IsNeededPrizeAvailable())
+		{
+			return null;
+		}
+		int index = UnityEngine.Random.Range(0, neededPool.Count);
+		mNextPrize prize = neededPool[index];
+		neededPool.RemoveAt(index);
+		return prize;
 	}
 }

@@ -60,7 +60,7 @@ public static class cPrizeData
 	}
 
 	/// <summary>
-	/// True when a locked cell of the current quest card needs more of this prize than is held.
+	/// True when a locked cell of the current quest card still asks for this prize.
 	/// </summary>
 	public static bool IsImportantPrize(int tableId, int prizeId, int color)
 	{
@@ -74,7 +74,7 @@ public static class cPrizeData
 		{
 			mQuestCell cell = card.cellsList[i];
 			if (cell.type == gConstants.kPrizeCell && cell.prizeId == prizeId && cell.prizeColor == color
-				&& cQuestData.IsQuestCellLocked(questId, i) && !HasEnoughPrize(tableId, prizeId, color, cell.quantity))
+				&& cQuestData.IsQuestCellLocked(questId, i))
 			{
 				return true;
 			}

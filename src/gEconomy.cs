@@ -38,6 +38,11 @@ public static class gEconomy
 
 	public static Dictionary<string, string[]> upgradeNames;
 
+	/// <summary>
+	/// What selling a prize pays, [coins, bucks], by prize id - 1.
+	/// </summary>
+	public static int[][] prizeSaleValues;
+
 	private const int kCellsPerCard = 12;
 
 	static gEconomy()
@@ -106,6 +111,7 @@ public static class gEconomy
 			recipes[entry.Key] = ((List<object>)entry.Value).ConvertAll(prizes => ToInts(prizes, 3)).ToArray();
 		}
 		recipeCounts = ((List<object>)data["recipeCounts"]).ConvertAll(counts => ToInts(counts, 3)).ToArray();
+		prizeSaleValues = ((List<object>)data["prizeSaleValues"]).ConvertAll(value => ToInts(value, 2)).ToArray();
 
 		upgradeNames = new Dictionary<string, string[]>();
 		foreach (KeyValuePair<string, object> entry in (Dictionary<string, object>)data["upgradeNames"])

@@ -1,6 +1,7 @@
 // A fresh game for each test: empty scene, clock at zero, a new save folder, the host started.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Host;
 using UnityEngine;
@@ -35,6 +36,7 @@ namespace Game.Tests
 			cQuestCard.isCellPurchased = false;
 			Social.reportedAchievements.Clear();
 			cCoinLab.OnClose();
+			typeof(cPool).GetField("initialized", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 			typeof(cCoinLab).GetField("coinTickStamp", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
 			foreach (FieldInfo listeners in typeof(MSShopManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
 				if (typeof(Delegate).IsAssignableFrom(listeners.FieldType))
@@ -67,6 +69,12 @@ namespace Game.Tests
 		public static string Label(string name)
 		{
 			return GameObject.Find(name).GetComponent<UILabel>().text;
+		}
+
+		/// <summary>How many times the scene's sound effects played that sound.</summary>
+		public static int Played(cAudio.Sound sound)
+		{
+			return GameObject.Find("AudioReferences").GetComponent<pAudioReferences>().sfxSource.oneShots.Count(c => c.name == sound.ToString());
 		}
 
 		/// <summary>Opens the event sale window around now, or closes it.</summary>

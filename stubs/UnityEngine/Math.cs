@@ -178,7 +178,9 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
+		public const float PI = (float)Math.PI;
 		public static float Cos(float f) { return (float)Math.Cos(f); }
+		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }

@@ -220,7 +220,10 @@ namespace UnityEngine
 
 		public void Stop() { isPlaying = false; }
 
-		public void PlayOneShot(AudioClip oneShot) { clip = oneShot; isPlaying = oneShot != null; }
+		/// <summary>Every clip played as a one-shot, in order.</summary>
+		public readonly List<AudioClip> oneShots = new List<AudioClip>();
+
+		public void PlayOneShot(AudioClip oneShot) { oneShots.Add(oneShot); }
 	}
 }
 
