@@ -23,6 +23,7 @@ namespace Host
 			hud.rateUsFairy.SetActive(false);
 			hud.prizeGlow.SetActive(false);
 			SceneKit.Button<eUpcomingPrizeClicked>(root, "NextPrizeButton");
+			SceneKit.Button<ePotionClicked>(root, "PotionButton");
 			SceneKit.Button<eQuestClicked>(root, "QuestButton");
 			SceneKit.Label(root, "LabNotification");
 
@@ -38,6 +39,7 @@ namespace Host
 			needMore.timerText = SceneKit.Label(dialogs.needMoreCoinsDialog, "FreeCoinsTimer");
 
 			UpcomingPrize(dialogs.upcomingPrizeDialog);
+			TableScene.Build(root);
 			DebugPanel(root);
 
 			GameObject fairyDialog = SceneKit.Hidden(root, "AdsConfirmationDialog");

@@ -33,7 +33,8 @@ namespace Host
 
 		/// <summary>
 		/// A child of that name carrying the holder T, each object field filled with a child named after
-		/// the field; arrays and lists get as many children as sizes gives for the field.
+		/// the field; arrays and lists get as many children as sizes gives for the field, and a field
+		/// sized 0 is left for the caller.
 		/// </summary>
 		public static T Holder<T>(GameObject parent, string name, Dictionary<string, int> sizes = null) where T : Component, new()
 		{
@@ -41,6 +42,8 @@ namespace Host
 			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			{
 				Type type = field.FieldType;
+				if (sizes != null && sizes.ContainsKey(field.Name) && sizes[field.Name] == 0)
+					continue;
 				if (IsSceneType(type))
 					field.SetValue(holder, Make(holder.gameObject, field.Name, type));
 				else if (sizes != null && sizes.ContainsKey(field.Name))
@@ -97,7 +100,13 @@ namespace Host
 		{
 			pHudDialogsReferences dialogs = Holder<pHudDialogsReferences>(root, "HudDialogs");
 			dialogs.karmaBuyBtn.transform.parent = dialogs.karmaDialog.transform;
+			dialogs.karmaBuyBtn.AddComponent<BoxCollider>();
+			eBuyShopItem buyPotion = dialogs.karmaBuyBtn.AddComponent<eBuyShopItem>();
+			buyPotion.itemType = eBuyShopItem.ItemTypes.potions;
+			buyPotion.amount = 1;
 			dialogs.karmaUseBtn.transform.parent = dialogs.karmaDialog.transform;
+			dialogs.karmaUseBtn.AddComponent<BoxCollider>();
+			dialogs.karmaUseBtn.AddComponent<eUsePotionClicked>();
 			foreach (GameObject dialog in new[] { dialogs.errorDialog, dialogs.networkDialog, dialogs.iosPaymentsDialog, dialogs.googleLoginDialog })
 				Button<eShopDlgClosed>(dialog, dialog.name + "Ok");
 			foreach (Transform child in dialogs.transform)

@@ -10,23 +10,14 @@ namespace Host
 		{
 			Engine.RegisterScene("mainMenu", MainMenuScene.Build);
 			Resources.Register("QuestPrizeBox", MainMenuScene.QuestPrizeBoxPrefab);
+			TableScene.RegisterPrefabs();
 			Engine.RegisterScene("shop", ShopScene.Build);
 			Engine.RegisterScene("quest", QuestScene.Build);
 			Resources.Register(eQuestIslandClick.QUESTCARDPREFAB, QuestScene.QuestCardPrefab);
 			Engine.RegisterScene("coinLab", CoinLabScene.Build);
 			Engine.RegisterScene("prizeCabinet", PrizeCabinetScene.Build);
-			foreach (string screen in new[] { "slotMachine", "grandWheel" })
-			{
-				string name = screen;
-				Engine.RegisterScene(name, () => Empty(name));
-			}
-		}
-
-		/// <summary>A screen whose content a later change brings.</summary>
-		static void Empty(string name)
-		{
-			GameObject root = new GameObject(name);
-			SceneKit.LoadingView(root);
+			Engine.RegisterScene("slotMachine", SlotAndWheelScenes.SlotMachine);
+			Engine.RegisterScene("grandWheel", SlotAndWheelScenes.GrandWheel);
 		}
 	}
 }

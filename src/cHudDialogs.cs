@@ -38,10 +38,16 @@ public static class cHudDialogs
 	}
 
 	/// <summary>
-	/// Opens the dialog over the blocker; the waiter gives way to it.
+	/// Opens the dialog over the blocker; the waiter gives way to it. While a table power-up runs,
+	/// the dialog waits for it to end.
 	/// </summary>
 	public static void ShowDialog(mHudDialogs.DialogId id)
 	{
+		if (cTable.pigmyAmbush)
+		{
+			cTable.quedDialogs.Add(id);
+			return;
+		}
 		pHudDialogsReferences refs = GetReferences();
 		CloseDialog();
 		NGUITools.SetActive(refs.waiter, false);
@@ -61,6 +67,12 @@ public static class cHudDialogs
 		NGUITools.SetActive(GetDialog(refs, currentDialogId), false);
 		NGUITools.SetActive(refs.blocker, false);
 		currentDialogId = mHudDialogs.DialogId.none;
+	}
+
+	public static void ShowKarmaDialog()
+	{
+		ShowDialog(mHudDialogs.DialogId.karma);
+		UpdateKarmaDlgBuyBtn();
 	}
 
 	/// <summary>

@@ -43,6 +43,7 @@ public class cMasterPrefs
 	public int RateUsSessionNumber { get; set; } = 0;
 	public string AppReviewed { get; set; } = "";
 	public bool AfxSoundOn { get; set; } = true;
+	public bool VibrationOn { get; set; } = true;
 	public bool IsOpeningQuestFirstTime { get; set; } = true;
 	public bool IsOpeningQuestCardFirstTime { get; set; } = true;
 	public bool PaidUserEventSent { get; set; } = false;

@@ -1,7 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's options.
+/// </summary>
 public static class cOptions
 {
+	/// <summary>
+	/// Vibrates the device, when the player has vibration on.
+	/// </summary>
 	public static void Vibrate()
 	{
-		throw new System.NotImplementedException("issue #8");
+		if (cMasterPrefs.Instance.VibrationOn)
+		{
+			Handheld.Vibrate();
+		}
 	}
 }

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public static class cSpawner
 {
+	/// <summary>
+	/// The table's coin and prize effects, on its "CoinReferences" object.
+	/// </summary>
 	public static pCoinReferences coinRefData
 	{
-		get
-		{
-			throw new System.NotImplementedException("issue #8");
-		}
+		get { return GameObject.Find("CoinReferences").GetComponent<pCoinReferences>(); }
 	}
 }

@@ -4,7 +4,7 @@ public class eMainMenuSceneLoad : MonoBehaviour
 {
 	/// <summary>
 	/// Opens the main menu's HUD in Awake, as the other screens' scene scripts do; the out-of-coins
-	/// screen is the main menu with its need-more-coins dialog open.
+	/// and potion screens are the main menu with the need-more-coins or karma dialog open.
 	/// </summary>
 	void Awake()
 	{
@@ -13,6 +13,10 @@ public class eMainMenuSceneLoad : MonoBehaviour
 		if (cUI.activeId == cUI.UI.outOfCoins)
 		{
 			cHudDialogs.ShowDialog(mHudDialogs.DialogId.needMoreCoins);
+		}
+		else if (cUI.activeId == cUI.UI.potion)
+		{
+			cHudDialogs.ShowKarmaDialog();
 		}
 		cRateUs.Instance.CheckStatus();
 	}

@@ -30,26 +30,43 @@ namespace Game.Tests
 			cUI.redirectOnCloseUI = cUI.UI.none;
 			cHudDialogs.currentDialogId = mHudDialogs.DialogId.none;
 			gSimulation.isRedirectedToQuest = false;
+			gSimulation.isMenuOpened = false;
 			gSimulation.currentTier = 1;
 			cQuest.isNewCardUnlocked = false;
 			cQuest.isNewCompleted = false;
 			cQuestCard.isCellPurchased = false;
-			Social.reportedAchievements.Clear();
 			cCoinLab.OnClose();
-			typeof(cPool).GetField("initialized", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-			typeof(cCoinLab).GetField("coinTickStamp", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
+			cTable.pigmyAmbush = false;
+			cTable.quedDialogs.Clear();
+			cSaleSettings.isWeekendSale = gEconomy.generalSettings.isWeekendSale;
+			SetStatic(typeof(cCoinLab), "coinTickStamp", 0f);
+			SetStatic(typeof(cPool), "initialized", false);
+			// The umbrella ambush keeps its sequence in statics: back to a table that has not fired.
+			SetStatic(typeof(PigmeUmbrella), "fireStamp", 0f);
+			SetStatic(typeof(PigmeUmbrella), "fireDelay", 0.65f);
+			SetStatic(typeof(PigmeUmbrella), "shootLeft", true);
+			SetStatic(typeof(PigmeUmbrella), "isRightUmbrellahActivated", false);
+			PigmeUmbrella.umbrellaRemaining = 0;
+			PigmeUmbrella.coinsLeft = 0;
+			PigmeUmbrella.leftBallColorId = 0;
+			PigmeUmbrella.rightBallColorId = 0;
 			foreach (FieldInfo listeners in typeof(MSShopManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
 				if (typeof(Delegate).IsAssignableFrom(listeners.FieldType))
 					listeners.SetValue(null, null);
 			UnityEngine.Advertisements.Advertisement.hasFill = true;
 			GameAnalyticsSDK.GameAnalytics.events.Clear();
-			cSaleSettings.isWeekendSale = gEconomy.generalSettings.isWeekendSale;
+			Social.reportedAchievements.Clear();
 			gEconomy.generalSettings.eventSaleStart = 0;
 			gEconomy.generalSettings.eventSaleEnd = 0;
 			if (prepare != null)
 				prepare(cMasterPrefs.Instance);
 			Host = new GameHost(output);
 			Host.Start();
+		}
+
+		static void SetStatic(Type type, string field, object value)
+		{
+			type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
 		}
 
 		/// <summary>Runs host commands and returns what they printed.</summary>

@@ -140,6 +140,7 @@ namespace UnityEngine
 			{
 				fixedTime += FixedStep;
 				Broadcast("FixedUpdate");
+				Simulate();
 			}
 			StartPending();
 			Broadcast("Update");
@@ -149,6 +150,20 @@ namespace UnityEngine
 				RunCoroutines(mb);
 			Broadcast("LateUpdate");
 			Flush();
+		}
+
+		/// <summary>One physics step: each free rigidbody falls under gravity and moves by its velocity.</summary>
+		static void Simulate()
+		{
+			foreach (GameObject root in roots.ToArray())
+				foreach (Rigidbody body in root.GetComponentsInChildren<Rigidbody>())
+				{
+					if (body.isKinematic)
+						continue;
+					if (body.useGravity)
+						body.velocity = body.velocity + new Vector3(0, -9.81f * (float)FixedStep, 0);
+					body.transform.position = body.transform.position + body.velocity * (float)FixedStep;
+				}
 		}
 
 		/// <summary>Start for every active component that has not had it, before it first updates.</summary>

@@ -167,6 +167,7 @@ namespace UnityEngine
 		public Material material = new Material();
 	}
 
+	/// <summary>Moved by the player loop's physics step: gravity and velocity, no collisions.</summary>
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
