@@ -136,7 +136,6 @@ namespace Host
 			GameObject card = new GameObject("QuestCard");
 			cQuestCardBuilder builder = card.AddComponent<cQuestCardBuilder>();
 			builder.QuestCardGrid = SceneKit.Add<UIGrid>(card, "QuestCardGrid");
-			builder.QuestCardGrid.maxPerLine = 3;
 			builder.questCardBg = SceneKit.Add<UISprite>(card, "questCardBg");
 			builder.LockAlphaBg = SceneKit.Add<UISprite>(card, "LockAlphaBg");
 			builder.questCardDialog = SceneKit.Child(card, "questCardDialog");

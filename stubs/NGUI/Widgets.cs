@@ -50,27 +50,7 @@ public class UISpriteAnimation : MonoBehaviour
 	public string namePrefix = string.Empty;
 }
 
-/// <summary>Lays its active children out in rows of maxPerLine, cellWidth and cellHeight apart.</summary>
-public class UIGrid : MonoBehaviour
-{
-	public int maxPerLine;
-	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-
-	public void Reposition()
-	{
-		int i = 0;
-		foreach (Transform child in transform)
-		{
-			if (!child.gameObject.activeSelf)
-				continue;
-			int x = maxPerLine > 0 ? i % maxPerLine : i;
-			int y = maxPerLine > 0 ? i / maxPerLine : 0;
-			child.localPosition = new Vector3(cellWidth * x, -cellHeight * y, child.localPosition.z);
-			i++;
-		}
-	}
-}
+public class UIGrid : MonoBehaviour { }
 
 /// <summary>Forwards a click on its object to functionName on target (its own object when none).</summary>
 public class UIButtonMessage : MonoBehaviour

@@ -29,7 +29,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal readonly string methodName;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal Coroutine waitFor;
@@ -38,7 +37,6 @@ namespace UnityEngine
 		internal Coroutine(IEnumerator routine)
 		{
 			stack.Push(routine);
-			methodName = routine == null ? null : routine.GetType().Name.Split('>')[0].TrimStart('<');
 		}
 	}
 

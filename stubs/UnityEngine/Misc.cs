@@ -219,8 +219,6 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = clip != null; }
 
-		public void Stop() { isPlaying = false; }
-
 		/// <summary>Every clip played as a one-shot, in order.</summary>
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
 

@@ -45,8 +45,6 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -278,9 +276,6 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)Engine.Call(this, methodName, null, false));
 		}
 
-		public void StopCoroutine(string methodName) { coroutines.RemoveAll(c => c.methodName == methodName); }
-
-		public void StopAllCoroutines() { coroutines.Clear(); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -312,8 +307,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
-		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
 
@@ -355,12 +348,6 @@ namespace UnityEngine
 		{
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 TransformPoint(Vector3 local)
