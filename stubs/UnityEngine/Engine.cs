@@ -270,15 +270,24 @@ namespace UnityEngine
 			mb.coroutines.Remove(c);
 		}
 
+		/// <summary>The method each message reaches on each type, looked up once.</summary>
+		static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> messageMethods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
+
 		/// <summary>Calls a method by name with Unity's message rules: any access, an optional argument; an exception is logged.</summary>
 		internal static object Call(Component target, string methodName, object value, bool withValue)
 		{
-			MethodInfo method = null;
-			for (Type t = target.GetType(); t != null && method == null; t = t.BaseType)
-				method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.Where(m => m.Name == methodName && m.GetParameters().Length <= 1)
-					.OrderBy(m => m.GetParameters().Length == (withValue && value != null ? 1 : 0) ? 0 : 1)
-					.FirstOrDefault();
+			bool hasValue = withValue && value != null;
+			var key = Tuple.Create(target.GetType(), methodName, hasValue);
+			MethodInfo method;
+			if (!messageMethods.TryGetValue(key, out method))
+			{
+				for (Type t = target.GetType(); t != null && method == null; t = t.BaseType)
+					method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(m => m.Name == methodName && m.GetParameters().Length <= 1)
+						.OrderBy(m => m.GetParameters().Length == (hasValue ? 1 : 0) ? 0 : 1)
+						.FirstOrDefault();
+				messageMethods[key] = method;
+			}
 			if (method == null)
 				return null;
 			ParameterInfo[] parameters = method.GetParameters();
