@@ -21,11 +21,15 @@ namespace Host
 			pHudReferences hud = SceneKit.Holder<pHudReferences>(root, "HudReferences");
 			hud.menuDialog.SetActive(false);
 			hud.rateUsFairy.SetActive(false);
+			RateUsAnswer(hud.rateUsFairy, "RateReviewed", cRateUs.AppReviewd);
+			RateUsAnswer(hud.rateUsFairy, "RateNever", cRateUs.NeverReview);
+			RateUsAnswer(hud.rateUsFairy, "RateLater", cRateUs.ReviewLater);
 			hud.prizeGlow.SetActive(false);
 			SceneKit.Button<eUpcomingPrizeClicked>(root, "NextPrizeButton");
 			SceneKit.Button<ePotionClicked>(root, "PotionButton");
 			SceneKit.Button<eQuestClicked>(root, "QuestButton");
 			SceneKit.Label(root, "LabNotification");
+			SceneKit.Button<eEventSaleBoxClicked>(root, "EventSaleBox");
 
 			pHudDialogsReferences dialogs = SceneKit.HudDialogs(root);
 			cNeedMoreCoinsDailog needMore = dialogs.needMoreCoinsDialog.AddComponent<cNeedMoreCoinsDailog>();
@@ -47,6 +51,11 @@ namespace Host
 			confirmation.RewardText = SceneKit.Label(fairyDialog, "RewardText");
 			confirmation.IconLeft = SceneKit.Add<UISprite>(fairyDialog, "IconLeft");
 			confirmation.IconRight = SceneKit.Add<UISprite>(fairyDialog, "IconRight");
+			SceneKit.Button<eFairyClicked>(root, "Fairy").adsConfirmationDialog = fairyDialog;
+			eAdsConfirmationClicked watchFairy = SceneKit.Button<eAdsConfirmationClicked>(fairyDialog, "WatchFairyVideo");
+			watchFairy.adsConfirmationDialog = fairyDialog;
+			watchFairy.watchVideo = true;
+			SceneKit.Button<eAdsConfirmationClicked>(fairyDialog, "FairyClose").adsConfirmationDialog = fairyDialog;
 
 			root.AddComponent<eMainMenuSceneLoad>();
 		}
@@ -95,6 +104,13 @@ namespace Host
 			upcoming.alreadyQuestPrizelbl = SceneKit.Child(dialog, "alreadyQuestPrize");
 			upcoming.giftBox = SceneKit.Child(dialog, "giftBox");
 			Message(dialog, "CloseUpcoming", dialog, "CloseClicked");
+		}
+
+		static void RateUsAnswer(GameObject fairy, string name, string answer)
+		{
+			eRateUsAnswerClicked button = SceneKit.Button<eRateUsAnswerClicked>(fairy, name);
+			button.answer = answer;
+			button.rateUsFairy = fairy;
 		}
 
 		static GameObject Message(GameObject parent, string name, GameObject target, string functionName)

@@ -201,9 +201,8 @@ namespace Game.Tests
 			Assert.NotNull(TestGame.Find("scrollUI"));
 			Assert.Null(TestGame.Find("FreeShopReferences"));
 
-			game.Run("open mainMenu");
-			cShop.isFreeShopRedirect = true;
-			game.Run("open shop");
+			game.Run("open mainMenu", "click EventSaleBox");
+			Assert.Equal(cUI.UI.shop, cUI.activeId);
 			Assert.NotNull(TestGame.Find("FreeShopReferences"));
 			game.Run("click CloseShop");
 			Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
@@ -278,28 +277,38 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void FairyConfirmationNeverOffersAPotionWithinTwoDaysOfAPotionVideo()
+		public void FairyVideoCreditsTheStatedBonusAndOffersNoPotionWithinTwoDaysOfAPotionVideo()
 		{
-			TestGame game = new TestGame(prefs => prefs.VideoForPotionTimeStamp = cUtils.ConvertFromTimeToUnix(DateTime.Now));
-			GameObject dialog = GameObject.Find("MainMenu").transform.Find("AdsConfirmationDialog").gameObject;
+			TestGame game = new TestGame();
 			UnityEngine.Random.InitState(7);
+			Func<string, string> offerUntil = bonus =>
+			{
+				for (int i = 0; i < 40 && TestGame.Label("RewardText") != bonus; i++)
+					game.Run("click FairyClose", "click Fairy");
+				return TestGame.Label("RewardText");
+			};
+			game.Run("click Fairy");
+			Assert.Equal("the fairy bonus : 20 Coins", offerUntil("the fairy bonus : 20 Coins"));
+			game.Run("click WatchFairyVideo");
+			Assert.Null(TestGame.Find("AdsConfirmationDialog"));
+			Assert.Equal("120", TestGame.Label("coinsLbl"));
+
+			game.Run("click Fairy");
+			Assert.Equal("the fairy bonus : 1 Potion", offerUntil("the fairy bonus : 1 Potion"));
+			game.Run("click WatchFairyVideo");
+			Assert.Equal("4", TestGame.Label("potionsLbl"));
+			Application.Quit();
+			string saved = File.ReadAllText(Path.Combine(game.SaveFolder, "prefs.json"));
+			Assert.Contains("\"Coins\":120", saved);
+			Assert.Contains("\"InstantKarmaCount\":4", saved);
+
+			game.Run("click Fairy");
 			for (int i = 0; i < 40; i++)
 			{
-				dialog.SetActive(true);
-				Assert.NotEqual(RewardType.Potions, cAdsOnFairy.currentRewardType);
 				Assert.StartsWith("the fairy bonus : ", TestGame.Label("RewardText"));
-				dialog.SetActive(false);
+				Assert.NotEqual("the fairy bonus : 1 Potion", TestGame.Label("RewardText"));
+				game.Run("click FairyClose", "click Fairy");
 			}
-
-			cMasterPrefs.Instance.VideoForPotionTimeStamp = 0;
-			bool potionOffered = false;
-			for (int i = 0; i < 40 && !potionOffered; i++)
-			{
-				dialog.SetActive(true);
-				potionOffered = TestGame.Label("RewardText") == "the fairy bonus : 1 Potion";
-				dialog.SetActive(false);
-			}
-			Assert.True(potionOffered);
 		}
 
 		[Fact]
@@ -318,8 +327,27 @@ namespace Game.Tests
 			game = new TestGame(prefs => { prefs.Level = 12; prefs.AppReviewed = "never"; });
 			game.Run("wait 3");
 			Assert.Null(TestGame.Find("rateUsFairy"));
+		}
 
-			game = new TestGame(prefs => { prefs.SessionNumber = 5; prefs.RateUsSessionNumber = 2; prefs.AppReviewed = "later"; });
+		[Fact]
+		public void RateUsAnswersAreSavedAndLaterAsksAgainFiveSessionsOn()
+		{
+			TestGame game = new TestGame(prefs => prefs.Level = 10);
+			game.Run("wait 3", "click RateLater");
+			Assert.Null(TestGame.Find("rateUsFairy"));
+			for (int session = 2; session <= 6; session++)
+			{
+				Application.Quit();
+				game = new TestGame(null, game.SaveFolder);
+				game.Run("wait 3");
+				Assert.Equal(session == 6, TestGame.Find("rateUsFairy") != null);
+			}
+
+			game.Run("click RateReviewed");
+			Assert.Null(TestGame.Find("rateUsFairy"));
+			Application.Quit();
+			Assert.Contains("\"AppReviewed\":\"reviewed\"", File.ReadAllText(Path.Combine(game.SaveFolder, "prefs.json")));
+			game = new TestGame(null, game.SaveFolder);
 			game.Run("wait 3");
 			Assert.Null(TestGame.Find("rateUsFairy"));
 		}
