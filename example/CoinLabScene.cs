@@ -37,8 +37,9 @@ namespace Host
 			for (int id = 1; id <= 10; id++)
 				refs.coin_slot_set.Add(Slot(refs.tab_coins, UpgradeType.Chip, id, id == 10 ? 18 : id - 1));
 			refs.karma_slot_set = new List<GameObject>();
+			int[] karmaInfo = { 10, 12, 11, 9, 13 };
 			for (int id = 1; id <= 5; id++)
-				refs.karma_slot_set.Add(Slot(refs.tab_karma, UpgradeType.Karma, id, 8 + id));
+				refs.karma_slot_set.Add(Slot(refs.tab_karma, UpgradeType.Karma, id, karmaInfo[id - 1]));
 			refs.special_slot_set = new List<GameObject>();
 			foreach (int id in new[] { 1, 2, 4 })
 				refs.special_slot_set.Add(Slot(refs.tab_special, UpgradeType.Special, id, 13 + id));
@@ -72,6 +73,11 @@ namespace Host
 			slot.btnSpeedUp.AddComponent<eSpeedUpClicked>().upgradeId = upgradeId;
 			foreach (GameObject button in new[] { slot.btnResearch, slot.btnInstant, slot.btnSpeedUp })
 				SceneKit.Add<UISprite>(button, "icon");
+			List<GameObject> unlocked = new List<GameObject>(slot.levelStars) { slot.btnResearch, slot.btnInstant, slot.btnSpeedUp };
+			foreach (UILabel label in new[] { slot.lblName, slot.lblLevel, slot.lblCount1, slot.lblCount2, slot.lblCount3, slot.lblTime, slot.lblInstantCost, slot.lblSpeedUpCost })
+				unlocked.Add(label.gameObject);
+			foreach (GameObject widget in unlocked)
+				widget.transform.parent = slot.unlockStates.transform;
 			SceneKit.Button<eInfoClicked>(slot.gameObject, "Info" + name).buttonIndex = infoIndex;
 			return slot.gameObject;
 		}

@@ -79,7 +79,7 @@ namespace Host
 			upcoming.reqGoldBar = SceneKit.Label(dialog, "reqGoldBar");
 			upcoming.buyBtnGoldBarE = Message(dialog, "BuyQuestPrize", dialog, "ChangeToQuestPrizeClicked");
 			upcoming.buyBtnGoldBarD = SceneKit.Child(dialog, "BuyQuestPrizeDisabled");
-			upcoming.buyBtnCostLbl = SceneKit.Label(dialog, "buyCost", "5");
+			upcoming.buyBtnCostLbl = SceneKit.Label(dialog, "buyCost");
 			upcoming.prizeBox = SceneKit.Child(dialog, "prizeBox");
 			upcoming.prize = SceneKit.Child(dialog, "prize");
 			TweenPosition prizeTween = upcoming.prize.AddComponent<TweenPosition>();

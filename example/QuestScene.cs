@@ -96,7 +96,6 @@ namespace Host
 			dialogs.bucksDialog.tag = "bucksDialog";
 			OkToShop(dialogs.bucksDialog, "BucksOk", ShopCameraSnapTabs.snapBucks);
 			dialogs.CoinDialog.tag = "keysDialog";
-			OkToShop(dialogs.CoinDialog, "CoinOk", ShopCameraSnapTabs.none);
 			PrizeButton(dialogs.CoinDialog, "BuyKey", eDialogPrizeClick.PrizeType.CoinScore);
 			PrizeButton(dialogs.diamondDialog, "DiamondOk", eDialogPrizeClick.PrizeType.Diamond);
 			PrizeButton(dialogs.slotDialog, "SlotOk", eDialogPrizeClick.PrizeType.SpinSlot);

@@ -54,7 +54,7 @@ namespace Host
 
 		static void WinAnimation(GameObject root)
 		{
-			GameObject win = SceneKit.Child(root, "WinAnimation");
+			GameObject win = SceneKit.Hidden(root, "WinAnimation");
 			SlotMachineWInAnimation animation = win.AddComponent<SlotMachineWInAnimation>();
 			animation.winSprite = SceneKit.Add<UISprite>(win, "winSprite").gameObject;
 			animation.winSprite.transform.localPosition = new Vector3(0, 80, 0);

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One instance of T for the whole game: found in the scene, or made on first use, and kept across
-/// scene loads.
+/// One instance of T for the whole game: made on first use and kept across scene loads.
 /// </summary>
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {

@@ -118,7 +118,7 @@ public static class cAnalyticsInterface
 
 	public static void QuestCardCompleted()
 	{
-		cAnalytics.LogGADesignEvent("Quest:CardCompleted", cMasterPrefs.Instance.CurrentQuestCard);
+		cAnalytics.LogGADesignEvent("Quest:CardCompleted", gSimulation.currentTier);
 	}
 
 	public static void PlayAreaNextPrizeOpen()

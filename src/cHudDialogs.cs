@@ -49,7 +49,7 @@ public static class cHudDialogs
 			return;
 		}
 		pHudDialogsReferences refs = GetReferences();
-		CloseDialog();
+		NGUITools.SetActive(GetDialog(refs, currentDialogId), false);
 		NGUITools.SetActive(refs.waiter, false);
 		NGUITools.SetActive(refs.blocker, true);
 		NGUITools.SetActive(GetDialog(refs, id), true);
@@ -67,6 +67,7 @@ public static class cHudDialogs
 		NGUITools.SetActive(GetDialog(refs, currentDialogId), false);
 		NGUITools.SetActive(refs.blocker, false);
 		currentDialogId = mHudDialogs.DialogId.none;
+		cTable.OpenQuedDlgs();
 	}
 
 	public static void ShowKarmaDialog()

@@ -105,7 +105,8 @@ public class cMasterPrefs
 	}
 
 	/// <summary>
-	/// A new player when there is no save file; otherwise each saved value over the new player's.
+	/// A new player when there is no save file, or one that can't be read; otherwise each saved
+	/// value over the new player's.
 	/// </summary>
 	private static cMasterPrefs Load()
 	{
@@ -116,21 +117,30 @@ public class cMasterPrefs
 		{
 			return prefs;
 		}
-		Dictionary<string, object> saved = JSONPlatformHelper.GetObjectFromJSON<Dictionary<string, object>>(FilePath);
-		if (saved == null)
+		try
 		{
-			cServerController.Instance.SendBadData(gConstants.ErrorCodes.BadPrefsDataNullLoad, FilePath);
+			Dictionary<string, object> saved = JSONPlatformHelper.GetObjectFromJSON<Dictionary<string, object>>(FilePath);
+			if (saved == null)
+			{
+				cServerController.Instance.SendBadData(gConstants.ErrorCodes.BadPrefsDataNullLoad, FilePath);
+				return prefs;
+			}
+			foreach (PropertyInfo property in typeof(cMasterPrefs).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+			{
+				object value;
+				if (saved.TryGetValue(property.Name, out value) && value != null)
+				{
+					property.SetValue(prefs, Newtonsoft.Json.Linq.JToken.FromObject(value).ToObject(property.PropertyType));
+				}
+			}
 			return prefs;
 		}
-		foreach (PropertyInfo property in typeof(cMasterPrefs).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+		catch (System.Exception e)
 		{
-			object value;
-			if (saved.TryGetValue(property.Name, out value) && value != null)
-			{
-				property.SetValue(prefs, Newtonsoft.Json.Linq.JToken.FromObject(value).ToObject(property.PropertyType));
-			}
+			// Not JSON, or a value of the wrong type: reported, and the player starts anew.
+			cServerController.Instance.SendBadData(gConstants.ErrorCodes.BadPrefsInvalidExpLoad, FilePath + ": " + e.Message);
+			return new cMasterPrefs();
 		}
-		return prefs;
 	}
 
 	private static void SaveOnQuit()

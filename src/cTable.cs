@@ -27,11 +27,12 @@ public static class cTable
 	}
 
 	/// <summary>
-	/// Opens the oldest dialog that waited for the power-up; the others wait for the next call.
+	/// Opens the oldest dialog that waited for the power-up, once no other is open; closing it
+	/// opens the next.
 	/// </summary>
 	public static void OpenQuedDlgs()
 	{
-		if (quedDialogs.Count > 0)
+		if (quedDialogs.Count > 0 && cHudDialogs.currentDialogId == mHudDialogs.DialogId.none)
 		{
 			mHudDialogs.DialogId id = quedDialogs[0];
 			quedDialogs.RemoveAt(0);

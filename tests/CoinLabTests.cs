@@ -26,12 +26,19 @@ namespace Game.Tests
 		static string Shown(string name)
 		{
 			GameObject go = TestGame.Find(name);
-			return go == null ? null : string.Join(",", go.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+			return go == null ? null : Shown(go.transform);
+		}
+
+		/// <summary>The active children's names; a slot's unlockStates is followed by its own.</summary>
+		static string Shown(Transform parent)
+		{
+			return string.Join(",", parent.Cast<Transform>().Where(t => t.gameObject.activeSelf)
+				.Select(t => t.name == "unlockStates" ? t.name + "," + Shown(t) : t.name));
 		}
 
 		static string SlotLabel(string slot, string label)
 		{
-			return TestGame.Find(slot).transform.Find(label).GetComponent<UILabel>().text;
+			return TestGame.Find(slot).transform.Find("unlockStates/" + label).GetComponent<UILabel>().text;
 		}
 
 		[Fact]
@@ -46,7 +53,7 @@ namespace Game.Tests
 
 			game.Run("open coinLab");
 
-			Assert.Equal("checks0,checks1,checks2,ResearchChip1,InstantChip1,bgNeon,unlockStates,InfoChip1", Shown("SlotChip1").Replace("lblName,lblLevel,lblInstantCost,", ""));
+			Assert.Equal("checks0,checks1,checks2,bgNeon,unlockStates,ResearchChip1,InstantChip1,InfoChip1", Shown("SlotChip1").Replace("lblName,lblLevel,lblInstantCost,", ""));
 			Assert.Equal("3", SlotLabel("SlotChip1", "lblInstantCost"));
 			Assert.Contains("maxedOut", Shown("SlotChip2"));
 			Assert.Equal(10, Shown("SlotChip2").Split(',').Count(n => n.StartsWith("levelStars")));
@@ -76,6 +83,7 @@ namespace Game.Tests
 			Assert.Contains("unlockStates", Shown("SlotKarma2"));
 			Assert.DoesNotContain("btnQuest", Shown("SlotKarma2"));
 			Assert.Contains("btnQuest", Shown("SlotKarma3"));
+			Assert.Null(TestGame.Find("InstantKarma3"));
 			Assert.Equal("Dice Roll", SlotLabel("SlotKarma2", "lblName"));
 			Assert.Equal("Super\nDice Roll", TestGame.Label("karmaLabel_7"));
 			Assert.Equal("karma_super_magic_pharaoh", TestGame.Find("karmaSprite_7").GetComponent<UISprite>().spriteName);

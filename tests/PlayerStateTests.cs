@@ -85,6 +85,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void DamagedSaveFileIsReportedAndStartsANewPlayer()
+		{
+			using (LoopbackServer server = new LoopbackServer())
+			{
+				foreach (string damaged in new[] { "{\"Coins\":77,", "{\"Coins\":\"abc\"}" })
+				{
+					TestGame first = new TestGame();
+					File.WriteAllText(Path.Combine(first.SaveFolder, "prefs.json"), damaged);
+
+					new TestGame(null, first.SaveFolder);
+
+					Assert.Equal("100", TestGame.Label("coinsLbl"));
+					Assert.Equal(1, cMasterPrefs.Instance.SessionNumber);
+				}
+				Assert.NotNull(server.WaitFor("error_code=2"));
+			}
+		}
+
+		[Fact]
 		public void CardIsRevealedWhenItsLastCellUnlocks()
 		{
 			new TestGame();

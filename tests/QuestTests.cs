@@ -205,6 +205,7 @@ namespace Game.Tests
 				Assert.Equal(10, prefs.CurrentQuestCard);
 				Assert.Equal(150, prefs.Coins);
 				Assert.True(cQuestData.IsQuestCardRevealed(9));
+				Assert.Contains("design:Quest:CardCompleted:9", GameAnalyticsSDK.GameAnalytics.events);
 				Assert.NotNull(TestGame.Find("fireworks"));
 				Assert.NotNull(TestGame.Find("miniFireWorks"));
 				Assert.NotNull(TestGame.Find("Cell1").GetComponent<TweenTransform>());

@@ -91,7 +91,9 @@ namespace Game.Tests
 		{
 			TestGame game = new TestGame();
 			game.Run("open slotMachine");
-			SlotMachineWInAnimation win = TestGame.Find("WinAnimation").GetComponent<SlotMachineWInAnimation>();
+			Assert.Null(TestGame.Find("WinAnimation"));
+			SlotMachineWInAnimation win = TestGame.Find("SlotMachine").transform.Find("WinAnimation").GetComponent<SlotMachineWInAnimation>();
+			win.gameObject.SetActive(true);
 			GameObject sprite = win.winSprite;
 
 			win.ShowWinLabel();
@@ -179,12 +181,17 @@ namespace Game.Tests
 		public void DialogsAskedForDuringTheAmbushOpenWhenItEnds()
 		{
 			TestGame game = new TestGame(prefs => { prefs.TableId = 1; prefs.TableKarmaTypes = new[] { 1, 7 }; prefs.InstantKarmaCount = 1; });
-			game.Run("click PotionButton", "click karmaUseBtn", "click NextPrizeButton");
+			game.Run("click PotionButton", "click karmaUseBtn", "click NextPrizeButton", "click PotionButton");
 			Assert.Null(TestGame.Find("upcomingPrizeDialog"));
+			Assert.Null(TestGame.Find("karmaDialog"));
 
 			game.Run("wait 4.5");
-
 			Assert.NotNull(TestGame.Find("upcomingPrizeDialog"));
+			Assert.Null(TestGame.Find("karmaDialog"));
+
+			game.Run("click CloseUpcoming");
+			Assert.Null(TestGame.Find("upcomingPrizeDialog"));
+			Assert.NotNull(TestGame.Find("karmaDialog"));
 		}
 
 		[Fact]

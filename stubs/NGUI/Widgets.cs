@@ -28,7 +28,14 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = string.Empty;
-	public float fillAmount = 1f;
+	float fill = 1f;
+
+	/// <summary>The part of the sprite drawn, kept within 0 to 1 as NGUI does.</summary>
+	public float fillAmount
+	{
+		get { return fill; }
+		set { fill = Mathf.Clamp01(value); }
+	}
 }
 
 public class UICamera : MonoBehaviour
