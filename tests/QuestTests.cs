@@ -32,7 +32,7 @@ namespace Game.Tests
 			prefs.Prizes["1_2_2"] = 1;
 			prefs.Prizes["1_5_2"] = 1;
 			prefs.Upgrades["Chip_6"] = new mUpgradeState { upgradelevel = 1 };
-			prefs.Upgrades["Karma_4"] = new mUpgradeState { upgradelevel = 1 };
+			prefs.Upgrades["Karma_1"] = new mUpgradeState { upgradelevel = 1 };
 		}
 
 		[Fact]
@@ -108,6 +108,22 @@ namespace Game.Tests
 
 			eQuestIslandClick.LoadCard(eQuestIslandClick.QUESTCARDPREFAB, 10);
 			Assert.NotNull(TestGame.Find("LockGroup"));
+		}
+
+		[Fact]
+		public void EveryKarmaCellAsksForAKarmaTheLabHasOpenOnItsCard()
+		{
+			TestGame game = new TestGame(prefs => prefs.IsOpeningQuestFirstTime = false);
+			foreach (int questId in gEconomy.questCardsList.Keys.OrderBy(id => id))
+			{
+				foreach (mQuestCell cell in gEconomy.questCardsList[questId].cellsList.Where(c => c.type == gConstants.kKarmaUpgrade))
+				{
+					game.Run("open coinLab", "click TabKarma");
+					Assert.True(TestGame.Find("SlotKarma" + cell.prizeId).GetComponent<pSlotReferences>().unlockStates.activeSelf, "card " + questId + ", karma " + cell.prizeId);
+				}
+				for (int i = 0; i < gEconomy.questCardsList[questId].questCells; i++)
+					cQuestData.UnlockQuestCell(questId, i);
+			}
 		}
 
 		[Fact]
