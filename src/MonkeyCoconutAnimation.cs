@@ -32,8 +32,8 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 	private bool isCoconutMoveUpfromBasket;		// move coconut to basket
 	
     /// <summary>
-    /// Static, so every instance shares one throw count; rotationIndex must hit it exactly, since
-    /// the check is != rather than &lt;.
+    /// Static, so every instance shares one throw count; the throws done, rotationIndex plus the
+    /// first, must hit it exactly, since the check is != rather than &lt;.
     /// </summary>
     public static int powerValue = 10;			// number of shots/rotations
 
@@ -120,7 +120,8 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 				monkeyAnimator.SetTrigger("Throw");
 				isRotating = false;
 				// Advanced before the coroutine runs, so the count compared with powerValue
-				// includes the throw now starting.
+				// includes the throw now starting; the + 1 there counts the first throw, which Update
+				// starts without advancing it.
 				rotationIndex++;
 			    // delay before thorwing the coconut
 		 	    StartCoroutine(waitBeforeThorwAndRotation());
@@ -197,7 +198,7 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 			ResetCoconut();
 
 			// check for number of rotation
-			if(powerValue != rotationIndex)
+			if(powerValue != rotationIndex + 1)
 			{
 				// Rotation starts only after the 0.5 second pause, so the next throw cannot
 				// overlap this one.

@@ -63,8 +63,8 @@ public class PigmeUmbrella : MonoBehaviour
 		isActivated = false;
         audioRefs = GameObject.Find ("AudioReferences").GetComponent<pAudioReferences>();
         refs = GameObject.Find ("InactiveReferences").GetComponent<pInactiveReferences>();
-		leftOriginalPos = refs.pigmyMeshLeft.transform.localPosition;
-		rightOriginalPos = refs.pigmyMeshRight.transform.localPosition;
+		leftOriginalPos = refs.cannonLeftMesh.transform.localPosition;
+		rightOriginalPos = refs.cannonRightMesh.transform.localPosition;
         // The dummy ball lists come only from here or Initilize; Fire and ActivePigme index them
         // and fail if neither has run.
         leftDummyBalls = refs.leftDummyBalls;
@@ -81,8 +81,8 @@ public class PigmeUmbrella : MonoBehaviour
 		
 		audioRefs = GameObject.Find ("AudioReferences").GetComponent<pAudioReferences>();
 		refs = GameObject.Find ("InactiveReferences").GetComponent<pInactiveReferences>();
-		leftOriginalPos = refs.pigmyMeshLeft.transform.localPosition;
-		rightOriginalPos = refs.pigmyMeshRight.transform.localPosition;
+		leftOriginalPos = refs.cannonLeftMesh.transform.localPosition;
+		rightOriginalPos = refs.cannonRightMesh.transform.localPosition;
 		leftDummyBalls = refs.leftDummyBalls;
 		rightDummyBalls = refs.rightDummyBalls;
 	}
@@ -93,12 +93,12 @@ public class PigmeUmbrella : MonoBehaviour
         if (leftRecoiled && Time.time - leftRecoilStamp > recoilDelay)
         {
             leftRecoiled = false;
-            refs.pigmyMeshLeft.transform.localPosition = leftOriginalPos;
+            refs.cannonLeftMesh.transform.localPosition = leftOriginalPos;
         }
         if (rightRecoiled && Time.time - rightRecoilStamp > recoilDelay)
         {
             rightRecoiled = false;
-            refs.pigmyMeshRight.transform.localPosition = rightOriginalPos;
+            refs.cannonRightMesh.transform.localPosition = rightOriginalPos;
         }
 
         // fire
@@ -231,8 +231,13 @@ public class PigmeUmbrella : MonoBehaviour
                shootLeft = false;
                isRightUmbrellahActivated = false;
                // The first right shot after activation launches from spawnFirstTime, where
-               // ActivatePigmeUmbrella placed the umbrella.
+               // ActivatePigmeUmbrella placed the umbrella, at the right side's target.
+               spawnPoint = spawnFirstTime;
+               targetPoint = refs.umbrellaRightMax.transform.position;
+               targetPoint.x = refs.umbrellaMid.transform.position.x - Random.Range(-0.5f, 0.5f);
                velocity = (targetPoint - spawnFirstTime).normalized * ballSpeed;
+               // The umbrella placed there is removed 3 seconds on, as Fire spawns the one it shoots.
+               Destroy(umbrellaRight, 3);
                rightRecoilStamp = Time.time;
                rightRecoiled = true;
             }

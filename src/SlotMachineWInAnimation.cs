@@ -61,8 +61,7 @@ public class SlotMachineWInAnimation : MonoBehaviour
 
 		winSprite.GetComponent<TweenRotation>().Play(false);
 		winSprite.GetComponent<TweenRotation>().enabled = false;
-		// A quaternion of (0,0,0,0) is set here as the rotation, not Quaternion.identity.
-		winSprite.transform.localRotation = new Quaternion(0,0,0,0);
+		winSprite.transform.localRotation = Quaternion.identity;
 
 		winSprite.GetComponent<TweenAlpha>().Play(true);
 
@@ -88,6 +87,6 @@ public class SlotMachineWInAnimation : MonoBehaviour
 		NGUITools.SetActive(winShine, false);
 		// Puts the win sprite back at its start position of y = 80.
 		winSprite.transform.localPosition = new Vector3(0, 80, 0);
-		winSprite.transform.localRotation = new Quaternion(0,0,0,0);
+		winSprite.transform.localRotation = Quaternion.identity;
 	}
 }

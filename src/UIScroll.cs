@@ -445,7 +445,7 @@ public class eQuestDialogOkClick : MonoBehaviour{
 
         cQuest.refs.jigsawCam.eventReceiverMask = 1 << LayerMask.NameToLayer("UIQuest");
         // The parent's tag picks the branch. bucksDialog leaves for the shop, keysDialog closes
-        // the quest dialogs and opens the bank, and any other dialog just closes.
+        // the quest dialogs and opens the bank on the bronze key, and any other dialog just closes.
         if (gameObject.transform.parent.gameObject.CompareTag("bucksDialog"))
         {
             cQuest.OnClose();
@@ -463,6 +463,7 @@ public class eQuestDialogOkClick : MonoBehaviour{
             cAnalyticsInterface.QuestCellPurchaseTry(cQuestCard.cellRevealedId);
             cUI.sender = cUI.UI.questCard;
             cAnalyticsInterface.BankOpen();
+            cShop.BuyBronzeKey();
         }
         else
         {

@@ -429,6 +429,7 @@ public static class cQuestCard
             if (isLocked)
             {
                 LockedCell(Cell, questTier);
+                remainingCellsCount++;
             }
             else
             {
@@ -561,7 +562,7 @@ public static class cQuestCard
     // returns the count of remaining cells
     public static int GetUnrevealedCellsCount()
     {
-        // Nothing in this class increments the count; it is only reset to zero on open and redraw.
+        // Counted by InitializeCells, which resets it on open and redraw.
         return remainingCellsCount;
     }
 
@@ -781,11 +782,12 @@ public static class cQuestCard
             CompletedCell(cell);
             // All cells are rebuilt so that counts and ticks show the resources just spent.
             InitializeCells(gSimulation.currentTier);
-            dlgRefs.cellRevealEffect.SetActive(false);
-            cellRevealAnimPlaying = false;
-            // Limits event input for jigsawCam to the UIQuest layer once the reveal has ended.
-            cQuest.refs.jigsawCam.eventReceiverMask = (LayerMask)(1 << LayerMask.NameToLayer("UIQuest"));
         }
+        // The reveal ends even when the card was closed and the cell destroyed meanwhile.
+        dlgRefs.cellRevealEffect.SetActive(false);
+        cellRevealAnimPlaying = false;
+        // Limits event input for jigsawCam to the UIQuest layer once the reveal has ended.
+        cQuest.refs.jigsawCam.eventReceiverMask = (LayerMask)(1 << LayerMask.NameToLayer("UIQuest"));
     }
     #endregion
 

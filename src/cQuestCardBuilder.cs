@@ -44,7 +44,7 @@ public class cQuestCardBuilder :MonoBehaviour
 
 		SetHeader (currentQuest);
 		SetCells( currentQuestObj.questCells );
-		SetClaimRewardBottomNewsFeed (currentQuestObj.questCells);
+		SetClaimRewardBottomNewsFeed (currentQuest, currentQuestObj.questCells);
 		
 		// The cell count picks one of four layout rows: 1-3 uses index 0, 4-6 uses 1, 7-9 uses 2,
 		// 10-12 uses 3. Counts over 12 only log, leaving the previous layout in place.
@@ -349,12 +349,12 @@ public class cQuestCardBuilder :MonoBehaviour
 		headerLbl.supportEncoding = false;
 	}
 
-	void SetClaimRewardBottomNewsFeed(int totalCells)
+	void SetClaimRewardBottomNewsFeed(int questId, int totalCells)
 	{		
-		int readyToReciveCount = cQuestData.GetReadyToUnlockQuestCellsOfCurrentQuest ();
-		// Cells that are ready to unlock count as already unlocked, so the claim group can show
-		// before those cells are actually opened.
-		int currentUnlockedCellsCount = cQuestData.GetUnlockedQuestCellsCount (cMasterPrefs.Instance.CurrentQuestCard) + readyToReciveCount;
+		int readyToReciveCount = questId == cMasterPrefs.Instance.CurrentQuestCard ? cQuestData.GetReadyToUnlockQuestCellsOfCurrentQuest () : 0;
+		// Cells of the current card that are ready to unlock count as already unlocked, so the
+		// claim group can show before those cells are actually opened.
+		int currentUnlockedCellsCount = cQuestData.GetUnlockedQuestCellsCount (questId) + readyToReciveCount;
 		ResetClaimRewardBottomNewsFeed ();
 		if(currentUnlockedCellsCount >= totalCells)
 		{

@@ -636,6 +636,7 @@ public static class cShop
 
             cServerController.Instance.SendBadData(
                 gConstants.ErrorCodes.InAppNullExceptionError, message);
+            cHudDialogs.DisableWaiter();
             return;
         }
 

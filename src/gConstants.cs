@@ -62,7 +62,7 @@ public static class gConstants {
 	public const string ADS_SETTING_URL = "https://s3.amazonaws.com/coinpartysettings/";
 
 
-	public static string BASE_URL = "http://api.gameserver.example/cp_v3/cp_gs/index.php/";
+	public static string BASE_URL = "https://api.gameserver.example/cp_v3/cp_gs/index.php/";
 
 	public static int BUILD_ENVIRONMENT_ID = 2;	//1=STAGING : 2=LIVE
 
@@ -71,7 +71,7 @@ public static class gConstants {
 	public static string SERVER_URL_IAP = BASE_URL +"iap/ins_iap";
 
 	public static string SERVER_URL_IAP_SUBMISSION = BASE_URL +"iap/credit_transaction";
-	public const string LIVE_URL						= "http://api.gameserver.example/cp_v3/cp_gs/index.php/";
+	public const string LIVE_URL						= "https://api.gameserver.example/cp_v3/cp_gs/index.php/";
 	public const string STAGING_URL						= "http://203.0.113.10/cp_v3/cp_gs/index.php/";
 	public const int IAP_SDK_VERSION				=		2;
 	

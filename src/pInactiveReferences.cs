@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class pInactiveReferences : MonoBehaviour
 {
-	public GameObject pigmyMeshLeft;
-	public GameObject pigmyMeshRight;
 	public List<GameObject> leftDummyBalls;
 	public List<GameObject> rightDummyBalls;
 	public GameObject particlesEffectLeft;

@@ -108,6 +108,9 @@ namespace Game.Tests
 
 			eQuestIslandClick.LoadCard(eQuestIslandClick.QUESTCARDPREFAB, 10);
 			Assert.NotNull(TestGame.Find("LockGroup"));
+			eQuestIslandClick.LoadCard(eQuestIslandClick.QUESTCARDPREFAB, 11);
+			Assert.Null(TestGame.Find("ClaimRewardGroup"));
+			Assert.NotNull(TestGame.Find("PowerUpProgressBar"));
 		}
 
 		[Fact]

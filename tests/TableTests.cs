@@ -164,14 +164,18 @@ namespace Game.Tests
 			pInactiveReferences refs = TestGame.Find("InactiveReferences").GetComponent<pInactiveReferences>();
 			int vibrations = Handheld.vibrations;
 
-			game.Run("click PotionButton", "click karmaUseBtn", "wait 3.4");
+			game.Run("click PotionButton", "click karmaUseBtn", "wait 3.12");
 			Assert.Single(Roots("CoinSmall(Clone)"));
 			Assert.True(cTable.pigmyAmbush);
 			Assert.Equal(new Vector3(-10.68366f, -5.866361f, -11.61481f), refs.cannonRightMesh.transform.localPosition);
-			game.Run("wait 1.2");
+			game.Run("wait 0.1");
+			Assert.Equal(Vector3.zero, refs.cannonRightMesh.transform.localPosition);
+			game.Run("wait 1.1");
 
 			Assert.Equal(2, Roots("CoinSmall(Clone)").Length);
 			Assert.Equal(new Vector3(12.92909f, -5.866361f, -11.61481f), refs.cannonLeftMesh.transform.localPosition);
+			game.Run("wait 0.1");
+			Assert.Equal(Vector3.zero, refs.cannonLeftMesh.transform.localPosition);
 			Assert.False(cTable.pigmyAmbush);
 			Assert.Equal(2, TestGame.Played(cAudio.Sound.CannonCoinShoot));
 			Assert.Equal(4, Handheld.vibrations - vibrations);
@@ -195,7 +199,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void MonkeyWalksThrowsElevenCoconutsTurnsBackAndReturns()
+		public void MonkeyWalksThrowsTenCoconutsTurnsBackAndReturns()
 		{
 			TestGame game = new TestGame();
 			Transform monkey = TestGame.Find("Monkey").transform;
@@ -206,8 +210,8 @@ namespace Game.Tests
 
 			game.Run("wait 40");
 
-			Assert.Equal(11, Roots("Coconut(Clone)").Length);
-			Assert.Equal(11, TestGame.Find("Monkey").GetComponent<Animator>().triggers.Count(t => t == "Throw"));
+			Assert.Equal(MonkeyCoconutAnimation.powerValue, Roots("Coconut(Clone)").Length);
+			Assert.Equal(MonkeyCoconutAnimation.powerValue, TestGame.Find("Monkey").GetComponent<Animator>().triggers.Count(t => t == "Throw"));
 			Assert.Equal(0f, Mathf.Round(monkey.eulerAngles.y));
 			Assert.True(monkey.position.z <= 0.05f);
 		}
