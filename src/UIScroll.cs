@@ -3,8 +3,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using otherObject=UnityEngine.GameObject;
-
 /// <summary>
 /// Debug button: grants prize 5 in colors 0, 1 and 2 on the current table, then refreshes the
 /// player editor so the new counts show.
@@ -161,9 +159,9 @@ public class ePCSceneLoad : MonoBehaviour
 	
 }
 public class ePrizeCabinateScroll : MonoBehaviour {
-	public otherObject horizontalScroll;
-	public otherObject horizontalScrollBgs;
-	public otherObject dragCamera;
+	public GameObject horizontalScroll;
+	public GameObject horizontalScrollBgs;
+	public GameObject dragCamera;
 	/// <summary>
 	/// Scroll bounds for the content strip. x = 0 shows the left table and x = -730 shows the right
 	/// one.
@@ -172,8 +170,8 @@ public class ePrizeCabinateScroll : MonoBehaviour {
 	private static float finalRightPos = -730f;
 	public ScrollDirectiion Direction;
 	private bool enableScroll;
-	public otherObject leftButton;
-	public otherObject rightButton;
+	public GameObject leftButton;
+	public GameObject rightButton;
 	private ScrollDirectiion currentPosition;
 	private Vector3 dragCamDefaultPos;
 	// Use this for initialization
@@ -315,7 +313,7 @@ public class ePrizeCabinateScroll : MonoBehaviour {
 		cPrizeCabinet.UpdateTableSpecificTxtrs(tableIndex);
 	}
 	
-	void DisableButton(otherObject button)
+	void DisableButton(GameObject button)
 	{
 		button.GetComponent<UIImageButton>().normalSprite = "aero_inactive";
 		button.GetComponent<UIImageButton>().hoverSprite = "aero_inactive";
@@ -323,7 +321,7 @@ public class ePrizeCabinateScroll : MonoBehaviour {
 		button.GetComponentInChildren<UISprite>().spriteName = "aero_inactive";
 	}
 	
-	void EnableButton(otherObject button)
+	void EnableButton(GameObject button)
 	{
 		button.GetComponent<UIImageButton>().normalSprite = "aero_active";
 		button.GetComponent<UIImageButton>().hoverSprite = "aero_active";
