@@ -213,7 +213,7 @@ public static class cQuestCard
 
             NGUITools.SetActiveSelf(Cellrefs.prizeImage.gameObject, false);
 
-            if (cellData.type == 2)
+            if (cellData.type == gConstants.kBucksCell)
             {
                 NGUITools.SetActive(Cellrefs.buckImage.gameObject, true);
                 Cellrefs.cell_Descripton.text = kCollectBucks;
@@ -229,7 +229,7 @@ public static class cQuestCard
                     Cellrefs.costLabel.gameObject.SetActive(false);
                 }
             }
-            else if (cellData.type == 1)
+            else if (cellData.type == gConstants.kBonusCoinCell)
             {
                 NGUITools.SetActive(Cellrefs.goldBarImage.gameObject, true);
                 Cellrefs.cell_Descripton.text = kCollectGoldBar;
@@ -243,7 +243,7 @@ public static class cQuestCard
                     NGUITools.SetActiveSelf(Cellrefs.greenTick.gameObject, true);
                 }
             }
-            else if (cellData.type == 3)
+            else if (cellData.type == gConstants.kPrizeCell)
             {
 
                 NGUITools.SetActiveSelf(Cellrefs.prizeImage.gameObject, true);
@@ -278,7 +278,7 @@ public static class cQuestCard
                     NGUITools.SetActiveSelf(Cellrefs.greenTick.gameObject, true);
                 }
             }
-            else if (cellData.type == 4)
+            else if (cellData.type == gConstants.kCoinUpgrade)
             {
                 Cellrefs.cell_Descripton.text = kUpgrade;
                 NGUITools.SetActiveSelf(Cellrefs.chipImage.gameObject, true);
@@ -301,7 +301,7 @@ public static class cQuestCard
                 }
 
             }
-            else if (cellData.type == 5)
+            else if (cellData.type == gConstants.kKarmaUpgrade)
             {
                 Cellrefs.cell_Descripton.text = kUpgrade;
 
@@ -320,7 +320,7 @@ public static class cQuestCard
                     UpdateStars(cellData.quantity, Cellrefs, cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cellData.prizeId));
                 }
             }
-            else if (cellData.type == 6)
+            else if (cellData.type == gConstants.kSpecialUpgrade)
             {
                 Cellrefs.cell_Descripton.text = kUpgrade;
 
@@ -340,7 +340,7 @@ public static class cQuestCard
                 }
 
             }
-            else if (cellData.type == 8) //diamond
+            else if (cellData.type == gConstants.kDimondCell) //diamond
             {
                 Cellrefs.cell_Descripton.text = kCollectDiamond;
                 NGUITools.SetActive(Cellrefs.Diamondimage.gameObject, true);
@@ -356,7 +356,7 @@ public static class cQuestCard
                 }
             }
 
-            else if (cellData.type == 7) // coins
+            else if (cellData.type == gConstants.kCoinCell) // coins
             {
                 Cellrefs.cell_Descripton.text = kCollectCoin;
                 NGUITools.SetActive(Cellrefs.coinImage.gameObject, true);
@@ -371,7 +371,7 @@ public static class cQuestCard
                 }
             }
 
-            else if (cellData.type == 9)
+            else if (cellData.type == gConstants.kWinSlot)
             {
                 Cellrefs.cell_Descripton.text = kWinSlot;
                 NGUITools.SetActive(Cellrefs.SpecialImage.gameObject, true);
@@ -389,7 +389,7 @@ public static class cQuestCard
                 Cellrefs.SpecialImage.MakePixelPerfect();
             }
 
-            else if (cellData.type == 10)
+            else if (cellData.type == gConstants.kSpinWheel)
             {
                 Cellrefs.cell_Descripton.text = kWinWheel;
                 NGUITools.SetActive(Cellrefs.SpecialImage.gameObject, true);
@@ -407,7 +407,7 @@ public static class cQuestCard
                 Cellrefs.SpecialImage.MakePixelPerfect();
             }
 
-            else if (cellData.type == 11)
+            else if (cellData.type == gConstants.kBottle)
             {
                 Cellrefs.cell_Descripton.text = kPotion;
                 NGUITools.SetActive(Cellrefs.SpecialImage.gameObject, true);
@@ -670,23 +670,23 @@ public static class cQuestCard
 
         // A purchased cell skips the spending of gold bars, dollars and prizes. Diamonds below are
         // deducted whether or not the cell was purchased.
-        if (cellData.type == 1 && !isCellPurchased)   // spend gold bars
+        if (cellData.type == gConstants.kBonusCoinCell && !isCellPurchased)   // spend gold bars
         {
             cMasterPrefs.Instance.GoldBars -= cellData.quantity;
 
         }
 
-        else if (cellData.type == 2 && !isCellPurchased) // spend dollars
+        else if (cellData.type == gConstants.kBucksCell && !isCellPurchased) // spend dollars
         {
             cMasterPrefs.Instance.Dollars -= cellData.quantity;
         }
 
-        else if (cellData.type == 3 && !isCellPurchased)
+        else if (cellData.type == gConstants.kPrizeCell && !isCellPurchased)
         {
             cPrizeData.ConsumePrizeWithAmount(cardsTableId, cellData.prizeId, cellData.prizeColor, cellData.quantity);
         }
 
-        else if (cellData.type == 4)
+        else if (cellData.type == gConstants.kCoinUpgrade)
         {
             int currentLevelCoinChip = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cellData.prizeId);
             int chipIndex = cellData.prizeId;
@@ -699,7 +699,7 @@ public static class cQuestCard
             }
         }
 
-        else if (cellData.type == 5)
+        else if (cellData.type == gConstants.kKarmaUpgrade)
         {
             int currentLevelKarmaChip = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cellData.prizeId);
             mRecipe karmaRecipe = cData.GetRecipeForKarmaUpgrade(cellData.prizeId, currentLevelKarmaChip);
@@ -711,7 +711,7 @@ public static class cQuestCard
             }
         }
 
-        else if (cellData.type == 6)
+        else if (cellData.type == gConstants.kSpecialUpgrade)
         {
             int currentLevelSpecialChip = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cellData.prizeId);
             int chipIndex = cellData.prizeId;
@@ -724,7 +724,7 @@ public static class cQuestCard
             }
         }
 
-        else if (cellData.type == 8)
+        else if (cellData.type == gConstants.kDimondCell)
         {
             cMasterPrefs.Instance.Diamonds -= cellData.quantity;
         }
@@ -747,7 +747,7 @@ public static class cQuestCard
         // cell.
         isCellPurchased = false;
         // Prize cells consume prizes, so the needed prize pool is rebuilt after spending them.
-        if(cellData.type == 3)
+        if(cellData.type == gConstants.kPrizeCell)
         {
             UpdatePrizesPool();
         }
@@ -924,7 +924,7 @@ public static class cQuestCard
             if (isLocked)
             {
                 cellData = gEconomy.questCardsList[gSimulation.currentTier].cellsList[i];
-                if (cellData.type == 2)
+                if (cellData.type == gConstants.kBucksCell)
                 {
                     return true;
                 }

@@ -100,7 +100,7 @@ public class eQuestCellClick : MonoBehaviour
 
 		switch( cell.type )
 		{
-		case 1: // Gold.
+		case gConstants.kBonusCoinCell: // Gold.
 		{
 			bool isEnough = cData.HasEnoughBonusCoins(cell.quantity);	
 			if( !isEnough )
@@ -115,7 +115,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 2: // Cash.
+		case gConstants.kBucksCell: // Cash.
 		{
 			bool isEnough = cData.HasEnoughPartyBucks(cell.quantity);
 			if( !isEnough )
@@ -129,7 +129,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 3: // Prizes.
+		case gConstants.kPrizeCell: // Prizes.
 		{
 			// Only the jungle prize sprite table is used when this dialog is shown.
 			bool isEnough = cPrizeData.HasEnoughPrize(cardsTableId, cell.prizeId, cell.prizeColor, cell.quantity); // cPrizeData.quest_cards_table
@@ -141,7 +141,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 
-		case 4: // Chips. - Coins
+		case gConstants.kCoinUpgrade: // Chips. - Coins
 		{
 			// Upgrade cells treat quantity as the required upgrade level, not a count of items.
 			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) >= cell.quantity ? true : false;
@@ -153,7 +153,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 5: // Karma
+		case gConstants.kKarmaUpgrade: // Karma
 		{
 			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) >= cell.quantity ? true : false;
 			if( !isEnough )
@@ -164,7 +164,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 6: // Special Chips
+		case gConstants.kSpecialUpgrade: // Special Chips
 		{
 			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) >= cell.quantity ? true : false;
 			if( !isEnough )
@@ -175,7 +175,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 7: // Wheel Coins
+		case gConstants.kCoinCell: // Wheel Coins
 		{
 			bool isEnough = cMasterPrefs.Instance.CoinScore >= cell.quantity;
 			if( !isEnough )
@@ -191,7 +191,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 8:	// Wheel Gems
+		case gConstants.kDimondCell:	// Wheel Gems
 		{
 			bool isEnough = cMasterPrefs.Instance.Diamonds >= cell.quantity;
 			if( !isEnough )
@@ -205,7 +205,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 9:	// Slot Machine
+		case gConstants.kWinSlot:	// Slot Machine
 		{
 			// Slot, wheel and potion cells compare quantity with usage counters, so their dialogs
 			// show no shortfall number.
@@ -220,7 +220,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 10: // Wheel Spins
+		case gConstants.kSpinWheel: // Wheel Spins
 		{
 			bool isEnough = cMasterPrefs.Instance.SpinWheelUsedCount >= cell.quantity;
 			if( !isEnough )
@@ -233,7 +233,7 @@ public class eQuestCellClick : MonoBehaviour
 		}
 		break;
 		
-		case 11: // Karma Potion
+		case gConstants.kBottle: // Karma Potion
 		{
 			bool isEnough = cMasterPrefs.Instance.InstantKarmaUsedCount >= cell.quantity;
 			if( !isEnough )
@@ -278,7 +278,7 @@ public class eQuestCellClick : MonoBehaviour
 	{
 		NGUITools.SetActive(dlgRefs.blocker,true);
 
-		if( cell.type == 3 )	
+		if( cell.type == gConstants.kPrizeCell )	
 			ShowNotEnghPrizesDlg();
 		else
 			ShowNotEnghUpgradeDlg();
@@ -308,19 +308,19 @@ public class eQuestCellClick : MonoBehaviour
 
 		UpgradeType type = UpgradeType.Chip;
 
-		if( cell.type == 4 ) // Coins
+		if( cell.type == gConstants.kCoinUpgrade ) // Coins
 		{
 			type = UpgradeType.Chip;
 			dlgRefs.chip_img.spriteName = coinChips[cell.prizeId-1];
 			dlgRefs.count.text = (cell.quantity - cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId)).ToString();
 		}
-		else if( cell.type == 5 ) // Karma
+		else if( cell.type == gConstants.kKarmaUpgrade ) // Karma
 		{
 			type = UpgradeType.Karma;
 			dlgRefs.chip_img.spriteName = GetKarmaUpgradeSpriteName(cell.prizeId);
 			dlgRefs.count.text = (cell.quantity - cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId)).ToString();
 		}
-		else if( cell.type == 6 ) // Special Chips
+		else if( cell.type == gConstants.kSpecialUpgrade ) // Special Chips
 		{
 			type = UpgradeType.Special;
 			dlgRefs.chip_img.spriteName = specialChips[cell.prizeId-1];
