@@ -134,9 +134,9 @@ public class PigmeUmbrella : MonoBehaviour
     public void PigmyKarmaEnded()
     {
         // The fill is capped at 100 before it is compared with the economy minimum.
-        float karmaFill = Mathf.Min(100, cTableCurrentKarmas.GetKarmaFillForTable(1));      
+        float karmaFill = Mathf.Min(100, cTableCurrentKarmas.GetKarmaFillForTable(gConstants.TableIdJungle));      
 		        
-		if(cTable.IsJungleTable() && karmaFill >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(1) == 7)
+		if(cTable.IsJungleTable() && karmaFill >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(gConstants.TableIdJungle) == 7)
         {
 			ActivePigme();
         }

@@ -309,7 +309,7 @@ public class ePrizeCabinateScroll : MonoBehaviour {
 	{
 		// Left maps to table index 0 and Right to index 1. This matches the ocean and jungle
 		// layout in Start.
-		int tableIndex = (currentPosition == ScrollDirectiion.Left)?0:1;
+		int tableIndex = (currentPosition == ScrollDirectiion.Left) ? gConstants.TableIdOcean : gConstants.TableIdJungle;
 		cPrizeCabinet.UpdateTableSpecificTxtrs(tableIndex);
 	}
 	

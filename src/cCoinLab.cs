@@ -185,14 +185,14 @@ public static class cCoinLab
 				NGUITools.SetActive(slotRefs.levelStars[level] , true);
 			}
 
-			int slotId = 1;
+			int tableId = gConstants.TableIdJungle;
 
-			// The prize counts come from slot 1 with color indices 0, 1 and 2, one for each recipe
-			// line.
+			// The prize counts come from the jungle table with color indices 0, 1 and 2, one for each
+			// recipe line.
 			mRecipe recipeToBeatForThisUpgrade = cData.GetRecipeForUpgrade(type, upgradeId, upgradeLevel);
-			int count1 = cPrizeData.GetCountForPrizeWithColor(slotId, recipeToBeatForThisUpgrade.prize1, 0);
-			int count2 = cPrizeData.GetCountForPrizeWithColor(slotId, recipeToBeatForThisUpgrade.prize2, 1);
-		 	int count3 = cPrizeData.GetCountForPrizeWithColor(slotId, recipeToBeatForThisUpgrade.prize3, 2);
+			int count1 = cPrizeData.GetCountForPrizeWithColor(tableId, recipeToBeatForThisUpgrade.prize1, 0);
+			int count2 = cPrizeData.GetCountForPrizeWithColor(tableId, recipeToBeatForThisUpgrade.prize2, 1);
+		 	int count3 = cPrizeData.GetCountForPrizeWithColor(tableId, recipeToBeatForThisUpgrade.prize3, 2);
 
 			int researchStatus = cUpgradesData.GetUpgradeState(type, upgradeId);
 			
@@ -259,10 +259,10 @@ public static class cCoinLab
 
 		switch ( cMasterPrefs.Instance.TableId )
 		{
-			case 0:	// GreenTable
+			case gConstants.TableIdOcean:	// GreenTable
 				// Default textures are for GreenTable
 				return;
-			case 1:
+			case gConstants.TableIdJungle:
 				upgrade = "j.upgrade_btn";
 				instant = "j.instant_upgrade_btn";
 				speedUp = "j.speedup_btn";
@@ -300,10 +300,10 @@ public static class cCoinLab
 
 		switch ( cMasterPrefs.Instance.TableId )
 		{
-			case 0:	// GreenTable
+			case gConstants.TableIdOcean:	// GreenTable
 				// Default textures are for GreenTable
 				return;
-			case 1:
+			case gConstants.TableIdJungle:
 				animationNamePrefix = "j.anim_";
 				spriteName = "j.upgrading_bar";
 				break;
@@ -747,14 +747,14 @@ public static class cCoinLab
 		int currentUpgradeLevel = cUpgradesData.GetUpgradeLevel(currentTab, upgradedId);
 		mRecipe recipeForUpgrade = cData.GetRecipeForUpgrade(currentTab,upgradedId, currentUpgradeLevel);
 		bool checkForJungleRecipe = false;
-		int slotId = 1;
+		int tableId = gConstants.TableIdJungle;
 		if (!PlayerHasItems(recipeForUpgrade,checkForJungleRecipe))
 		{
 			ShowNeedRecipeDialog();
 		}
 		else
 		{
-			cPrizeData.ConsumePrizeWithRecipe(slotId, recipeForUpgrade);
+			cPrizeData.ConsumePrizeWithRecipe(tableId, recipeForUpgrade);
 			int cellId = upgradedId-1;
 			cUpgradesData.StartUpgradeResearch(currentTab, upgradedId);
 			if(currentTab == UpgradeType.Chip)
@@ -791,14 +791,14 @@ public static class cCoinLab
 
 	public static bool PlayerHasItems (mRecipe recipe, bool checkJungleRecipe = false)
 	{
-		int slotId = 1;
+		int tableId = gConstants.TableIdJungle;
 		bool hasPrize1 = false;
 		bool hasPrize2 = false;
 		bool hasPrize3 = false;
 		
-		hasPrize1 = cPrizeData.GetCountForPrizeWithColor(slotId, recipe.prize1, 0) >= recipe.prize1Count;
-		hasPrize2 = cPrizeData.GetCountForPrizeWithColor(slotId, recipe.prize2, 1) >= recipe.prize2Count;
-		hasPrize3 = cPrizeData.GetCountForPrizeWithColor(slotId, recipe.prize3, 2) >= recipe.prize3Count;
+		hasPrize1 = cPrizeData.GetCountForPrizeWithColor(tableId, recipe.prize1, 0) >= recipe.prize1Count;
+		hasPrize2 = cPrizeData.GetCountForPrizeWithColor(tableId, recipe.prize2, 1) >= recipe.prize2Count;
+		hasPrize3 = cPrizeData.GetCountForPrizeWithColor(tableId, recipe.prize3, 2) >= recipe.prize3Count;
 
 		return hasPrize1 && hasPrize2 && hasPrize3;
 	}

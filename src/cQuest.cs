@@ -182,9 +182,9 @@ public static class cQuest
 		string spriteName = string.Empty;
 		switch(cMasterPrefs.Instance.TableId)
 		{
-		case 0:
+		case gConstants.TableIdOcean:
 			return;
-		case 1:
+		case gConstants.TableIdJungle:
 			spriteName = "back_button_jungle";
 			break;
 		}
@@ -198,7 +198,7 @@ public static class cQuest
 		bool lastJungleCastleIs18 = false;
 
 
-		if (IsJungleTableUnlocked() && cMasterPrefs.Instance.TableId != 1)
+		if (IsJungleTableUnlocked() && cMasterPrefs.Instance.TableId != gConstants.TableIdJungle)
 		{
 			lastJungleCastleIs18 = true;
 		}

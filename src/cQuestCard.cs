@@ -258,12 +258,12 @@ public static class cQuestCard
                     Cellrefs.prizeImage.spriteName = prizeCollectionJungle[cellData.prizeId - 1, cellData.prizeColor];
                     // cardsTableId is a shared static that later prize lookups read, so drawing a
                     // prize cell also changes which table is used elsewhere.
-                    cardsTableId = 1;
+                    cardsTableId = gConstants.TableIdJungle;
                 }
                 else
                 {
                     Cellrefs.prizeImage.spriteName = prizeCollection[cellData.prizeId - 1, cellData.prizeColor];
-                    cardsTableId = 0;
+                    cardsTableId = gConstants.TableIdOcean;
                 }
                 Cellrefs.prizeImage.MakePixelPerfect();
 
@@ -541,7 +541,7 @@ public static class cQuestCard
     {
         // Table 0 uses the base prize table and any other id uses the jungle table. prizeId is
         // 1-based.
-        if (tableId == 0) {
+        if (tableId == gConstants.TableIdOcean) {
             return prizeCollection [prizeId - 1, colorId];
         }
         else {
@@ -589,7 +589,7 @@ public static class cQuestCard
             cellRevealedId = i + 1;
             if (cQuestData.IsQuestCellLocked(questTier, i))
             {
-                RevealCell(1);
+                RevealCell(gConstants.TableIdJungle);
             }
             else
             {
@@ -884,7 +884,7 @@ public static class cQuestCard
             {
                 karmaType = (int)KarmaType.Zen;
             }
-            cTableCurrentKarmas.SetKarmaTypeForTable(0, karmaType);
+            cTableCurrentKarmas.SetKarmaTypeForTable(gConstants.TableIdOcean, karmaType);
         }
         else if (cTable.IsJungleTable())
         {
@@ -906,7 +906,7 @@ public static class cQuestCard
             {
                 karmaType = (int)KarmaType.Baloon;
             }
-            cTableCurrentKarmas.SetKarmaTypeForTable(1, karmaType);
+            cTableCurrentKarmas.SetKarmaTypeForTable(gConstants.TableIdJungle, karmaType);
         }
     }
     #endregion

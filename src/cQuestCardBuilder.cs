@@ -381,7 +381,7 @@ public class cQuestCardBuilder :MonoBehaviour
 
 	void SetKarmaProgressBar()
 	{
-		int status = cQuestData.GetCurrentQuestCardInProgressId(1);
+		int status = cQuestData.GetCurrentQuestCardInProgressId(gConstants.TableIdJungle);
 		// Maps progress to 1-10 within a tier, e.g. 23 gives 3 and 30 gives 10; the bar then
 		// lights status - 1 segments.
 		status %= 10;
@@ -410,7 +410,7 @@ public class cQuestCardBuilder :MonoBehaviour
 	
 	void SetKarmaSpite()
 	{		
-		int status = cQuestData.GetCurrentQuestCardInProgressId(1);
+		int status = cQuestData.GetCurrentQuestCardInProgressId(gConstants.TableIdJungle);
 		
 		// The tier is numbered from 1: ids 1-10 give 1 and ids 11-20 give 2.
 		int var = (status-1)/10 + 1;

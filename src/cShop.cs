@@ -480,9 +480,9 @@ public static class cShop
         string iconTex = string.Empty;
         switch (cMasterPrefs.Instance.TableId)
         {
-            case 0:
+            case gConstants.TableIdOcean:
                 return;
-            case 1:
+            case gConstants.TableIdJungle:
                 titleTex = "j_main_title_all_four_tabs_bg";
                 iconTex = "back_button_jungle";
                 break;

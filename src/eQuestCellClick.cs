@@ -63,7 +63,8 @@ public class eQuestCellClick : MonoBehaviour
 	static string[] specialChips = new string[]{"img_icon_special_1","img_icon_special_2","img_icon_special_3","img_icon_special_4"};
 
 	/// <summary>
-	/// Set to 1 on every counted click and passed as the table id to the prize lookups.
+	/// Set to the jungle table on every counted click and passed as the table id to the prize
+	/// lookups.
 	/// </summary>
 	static int cardsTableId = 0;
 
@@ -96,7 +97,7 @@ public class eQuestCellClick : MonoBehaviour
 
 		cQuestCard.	cellRevealedObj = this.gameObject;
 		cQuestCard.cellRevealedId = cellId; 
-		cardsTableId = 1;
+		cardsTableId = gConstants.TableIdJungle;
 
 		switch( cell.type )
 		{
