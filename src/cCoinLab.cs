@@ -198,21 +198,21 @@ public static class cCoinLab
 			
 			// A recipe line shows as met when the count is enough, the upgrade is maxed, or
 			// research is already running.
-			if (count1 >= recipeToBeatForThisUpgrade.prize1Count || upgradeLevel == 10 || researchStatus == 1){
+			if (count1 >= recipeToBeatForThisUpgrade.prize1Count || upgradeLevel == gConstants.UPGRADE_MAX_LEVEL || researchStatus == gConstants.SLOT_STATE_RESEARCHING){
 				NGUITools.SetActive(slotRefs.checks[0] , true);
 				NGUITools.SetActive(slotRefs.lblCount1.gameObject, false);
 			} else {
 				slotRefs.lblCount1.text = count1 + "/" + recipeToBeatForThisUpgrade.prize1Count;
 				NGUITools.SetActive(slotRefs.lblCount1.gameObject, true);
 			}
-			if (count2 >= recipeToBeatForThisUpgrade.prize2Count || upgradeLevel == 10 || researchStatus == 1){
+			if (count2 >= recipeToBeatForThisUpgrade.prize2Count || upgradeLevel == gConstants.UPGRADE_MAX_LEVEL || researchStatus == gConstants.SLOT_STATE_RESEARCHING){
 				NGUITools.SetActive(slotRefs.checks[1] , true);
 				NGUITools.SetActive(slotRefs.lblCount2.gameObject, false);
 			} else {
 				slotRefs.lblCount2.text = count2 + "/" + recipeToBeatForThisUpgrade.prize2Count;
 				NGUITools.SetActive(slotRefs.lblCount2.gameObject, true);
 			}
-			if (count3 >= recipeToBeatForThisUpgrade.prize3Count || upgradeLevel == 10 || researchStatus == 1){
+			if (count3 >= recipeToBeatForThisUpgrade.prize3Count || upgradeLevel == gConstants.UPGRADE_MAX_LEVEL || researchStatus == gConstants.SLOT_STATE_RESEARCHING){
 				NGUITools.SetActive(slotRefs.checks[2] , true);
 				NGUITools.SetActive(slotRefs.lblCount3.gameObject, false);
 			} else {
@@ -220,10 +220,10 @@ public static class cCoinLab
 				NGUITools.SetActive(slotRefs.lblCount3.gameObject, true);
 			}
 
-			if (upgradeLevel == 10) {
+			if (upgradeLevel == gConstants.UPGRADE_MAX_LEVEL) {
 				NGUITools.SetActive(slotRefs.maxedOut , true);
 			}
-			else if (researchStatus == 0) {
+			else if (researchStatus == gConstants.SLOT_STATE_NONE) {
 				NGUITools.SetActive(slotRefs.btnResearch , true);
 				NGUITools.SetActive(slotRefs.btnInstant , true);
 				NGUITools.SetActive(slotRefs.lblInstantCost.gameObject, true);
@@ -231,7 +231,7 @@ public static class cCoinLab
 				// this branch, so the index stays below 11.
 				slotRefs.lblInstantCost.text = gEconomy.researchSpeedups[upgradeLevel + 1].instantCost.ToString();
 			}
-			else if (researchStatus == 1) {
+			else if (researchStatus == gConstants.SLOT_STATE_RESEARCHING) {
 				NGUITools.SetActive(slotRefs.fillBarObj , true);
 				NGUITools.SetActive(slotRefs.fillBarCover , true);
 				NGUITools.SetActive(slotRefs.btnSpeedUp , true);
@@ -350,8 +350,7 @@ public static class cCoinLab
 			int upgradeId = i;
 			mUpgradeState stateObj = cUpgradesData.GetUpgrade(currentTab, upgradeId);
 			int upgradeLevel = stateObj.upgradelevel;
-			// slotState 1 means research is in progress.
-			if(stateObj.slotState == 1)
+			if(stateObj.slotState == gConstants.SLOT_STATE_RESEARCHING)
 			{
 				System.DateTime now = System.DateTime.Now;
 				System.DateTime researchStart = stateObj.GetResearchTime();
@@ -361,14 +360,14 @@ public static class cCoinLab
 				float researchPeriod = gEconomy.researchSpeedups[upgradeLevel + 1].researchTime;
 				double timeLeft = researchPeriod - timeElapsed.TotalSeconds;
 				int arrayIndex = upgradeId - 1;
-				if( currentTab == 0 )
+				if( currentTab == UpgradeType.Chip )
 				{
 					if(cTutorialData.IsTutorialStepInComplete(TutorialSteps.tStepUpgradeComplete))
 					{
 						// While the upgrade-complete tutorial step is open, the first Chip
 						// research ignores its economy period and ends 5 seconds after it starts.
 						// The +1 keeps the countdown from showing 0 while time is still left.
-						timeLeft = 5.0 - timeElapsed.TotalSeconds;
+						timeLeft = gConstants.TUTORIAL_UPGRADE_TIME - timeElapsed.TotalSeconds;
 						cLabNotification.UpdateTutorialUpgradeTimer((int)timeLeft+1);
 					}
 					UpdateNotificationInfo(upgradeId,timeLeft);
@@ -429,14 +428,14 @@ public static class cCoinLab
 	{
 		if (currentTab == UpgradeType.Chip)
 		{
-			return 10;
+			return gConstants.kSizeCoinUpgrades;
 		}
 		if (currentTab == UpgradeType.Karma)
 		{
-			return 10;
+			return gConstants.kSizeKarmaUpgrades;
 		}
 		//	specials
-		return 4;
+		return gConstants.kSizeSpecialUpgrades;
 	}
 
 	/// <summary>
@@ -854,7 +853,7 @@ public static class cCoinLab
 	private static void DoUpgrade(bool isSpeedUp, int upgradeId, UpgradeType upgradeType)
 	{
 		int currentUpgradeLevel = cUpgradesData.GetUpgradeLevel(upgradeType, upgradeId);
-		if (currentUpgradeLevel >= 10)
+		if (currentUpgradeLevel >= gConstants.UPGRADE_MAX_LEVEL)
 			return;
 		int deductInstantCost = 0;
 		if (isSpeedUp)
