@@ -136,7 +136,7 @@ public class PigmeUmbrella : MonoBehaviour
         // The fill is capped at 100 before it is compared with the economy minimum.
         float karmaFill = Mathf.Min(100, cTableCurrentKarmas.GetKarmaFillForTable(gConstants.TableIdJungle));      
 		        
-		if(cTable.IsJungleTable() && karmaFill >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(gConstants.TableIdJungle) == 7)
+		if(cTable.IsJungleTable() && karmaFill >= gEconomy.generalSettings.minKarma && cTableCurrentKarmas.GetKarmaTypeForTable(gConstants.TableIdJungle) == (int)KarmaType.Ground)
         {
 			ActivePigme();
         }
@@ -514,7 +514,7 @@ public class PigmeUmbrella : MonoBehaviour
 
         refs.StartCoroutine(ActivatePigmeUmbrella());
 		// The karma upgrade key is type 7 and the level, for example level 3 gives "7_3".
-		string upgradeStr = 7 + "_" + level;
+		string upgradeStr = (int)KarmaType.Ground + "_" + level;
 		
 		umbrellaRemaining = (int) gEconomy.upgradesKarma[upgradeStr].value1;
 

@@ -22,7 +22,7 @@ public static class cAdsOnFairy
 		double timeInMillis = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
 
 		//removing the potion for 2 days after user watches the ad 
-		if((timeInMillis - cMasterPrefs.Instance.VideoForPotionTimeStamp) < 172800)
+		if((timeInMillis - cMasterPrefs.Instance.VideoForPotionTimeStamp) < gConstants.kSecsInTwoDays)
 		{
 			maxIndex = 5;
 		}

@@ -244,13 +244,13 @@ public static class cQuest
 	public static void OpenCard()
 	{
 		gSimulation.isRedirectedToQuest = false;
-		eQuestIslandClick.LoadCard ("QuestCard", cMasterPrefs.Instance.CurrentQuestCard);
+		eQuestIslandClick.LoadCard (eQuestIslandClick.QUESTCARDPREFAB, cMasterPrefs.Instance.CurrentQuestCard);
 	}
 
 	public static void OpenCard(int questID)
 	{
 		gSimulation.isRedirectedToQuest = false;
-		eQuestIslandClick.LoadCard ("QuestCard", questID);
+		eQuestIslandClick.LoadCard (eQuestIslandClick.QUESTCARDPREFAB, questID);
 	}
 
 	public static void showISlandLockedDialog()

@@ -217,11 +217,10 @@ public class cuUpcomingPrize : MonoBehaviour
 
 	void ChangeBucksClicked()
 	{
-		int price = 3;
+		int price = gConstants.UPCOMING_RANDOM_BUY_PRICE_BUCKS;
 		if(cMasterPrefs.Instance.Dollars >= price)
 		{
-			// The literal deducted here must stay equal to price above.
-			cMasterPrefs.Instance.Dollars -= 3;
+			cMasterPrefs.Instance.Dollars -= price;
 			cNextBarPrize.ChangeNextToRandomOnBuy();
 			UpdateTopUIWidgets(true);
 		}

@@ -28,9 +28,8 @@ public class eWatchVideoClick : MonoBehaviour
 	void DisplayAdForPotion()
 	{
 		double time = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
-		// 172800 seconds is 48 hours, so a potion video can be watched at most once every two
-		// days.
-		if( time - cMasterPrefs.Instance.VideoForPotionTimeStamp < 172800 )
+		// A potion video can be watched at most once every two days.
+		if( time - cMasterPrefs.Instance.VideoForPotionTimeStamp < gConstants.kSecsInTwoDays )
 		{
 			//show default dialog for video not available.
 			cFreeShop.NoVideoAvailable();
