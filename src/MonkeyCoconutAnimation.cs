@@ -90,7 +90,7 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 					// Set before the coroutine starts so later frames at targetZ do not throw
 					// again.
 					isAnimationPlay = true;
-					StartCoroutine(waitBeforeThorwAndRotation());
+					StartCoroutine(waitBeforeThrowAndRotation());
 				}
 			}
 		}
@@ -123,8 +123,8 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 				// includes the throw now starting; the + 1 there counts the first throw, which Update
 				// starts without advancing it.
 				rotationIndex++;
-			    // delay before thorwing the coconut
-		 	    StartCoroutine(waitBeforeThorwAndRotation());
+			    // delay before throwing the coconut
+		 	    StartCoroutine(waitBeforeThrowAndRotation());
 			}
 		}
 
@@ -158,7 +158,7 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 	}
 
 	// throw the coconut directly towards target
-    private void ThorwCoconut()
+    private void ThrowCoconut()
     {
 		// reset coconut
         coconutRef.SetActive(false);
@@ -183,13 +183,13 @@ public class MonkeyCoconutAnimation : MonoBehaviour
 		coconutObj.GetComponent<Rigidbody>().velocity = direction;
     }
 
-	// wait before rotatiing monkey after thorwing coconut
-	IEnumerator waitBeforeThorwAndRotation()
+	// wait before rotating monkey after throwing coconut
+	IEnumerator waitBeforeThrowAndRotation()
 	{
 			// wait before throwning the coconut
 			yield return new WaitForSeconds(0.75f);
 			// 0.75 seconds after the Throw trigger, so the release lines up with the animation.
-			ThorwCoconut();
+			ThrowCoconut();
 			
 			// wait before rotating the monkey
 			yield return new WaitForSeconds(0.5f);

@@ -19,10 +19,10 @@ public static class cAdsOnFairy
 		int minIndex = 1;
 		int maxIndex = 6;
 
-		double timeInMillis = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
+		double timeInSeconds = cUtils.ConvertFromTimeToUnix(System.DateTime.Now);
 
 		//removing the potion for 2 days after user watches the ad 
-		if((timeInMillis - cMasterPrefs.Instance.VideoForPotionTimeStamp) < gConstants.kSecsInTwoDays)
+		if((timeInSeconds - cMasterPrefs.Instance.VideoForPotionTimeStamp) < gConstants.kSecsInTwoDays)
 		{
 			maxIndex = 5;
 		}

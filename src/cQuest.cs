@@ -338,23 +338,22 @@ public static class cQuest
 			// Maps the card to a zero-based page; e.g. 10 gives page 0, 11 gives page 1, 70 gives
 			// page 6.
 			int pageNumber = questid;
-			bool isCellable = false;
+			bool wholeNumber = false;
 			if (pageNumber % 10 == 0) {
-				isCellable = true;
+				wholeNumber = true;
 			}
 			pageNumber = pageNumber / 10;
-			if (isCellable) {
+			if (wholeNumber) {
 				pageNumber = pageNumber - 1;
 			}
 			if (pageNumber >= 0 && pageNumber <= 6) {
 				GameObject PageGO = refs.PagesParent [pageNumber];
 				GameObject islandGO = refs.questIslands [questid - 1].gameObject;
-				Vector3 temp = Vector3.one;
 				// Arrow sits 45 units above the island, in the page's local space.
-				temp = new Vector3 (islandGO.transform.localPosition.x, islandGO.transform.localPosition.y + 45f, 1f);
+				Vector3 arrowPosition = new Vector3 (islandGO.transform.localPosition.x, islandGO.transform.localPosition.y + 45f, 1f);
 				// Reparenting to the page makes the arrow scroll with it.
 				refs.CurrentCellArrow.transform.parent = PageGO.transform;
-				refs.CurrentCellArrow.transform.localPosition = temp;
+				refs.CurrentCellArrow.transform.localPosition = arrowPosition;
 				refs.CurrentCellArrow.SetActive (true);
 			}
 		}

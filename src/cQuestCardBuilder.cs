@@ -366,7 +366,7 @@ public class cQuestCardBuilder :MonoBehaviour
 		}
 		else
 		{
-			SetKarmaSpite();
+			SetKarmaSprite();
 			PowerupSprite.MakePixelPerfect();
 			SetKarmaProgressBar();
 			PowerUpProgressBar.SetActive(true);
@@ -408,13 +408,13 @@ public class cQuestCardBuilder :MonoBehaviour
 	}
 
 	
-	void SetKarmaSpite()
+	void SetKarmaSprite()
 	{		
 		int status = cQuestData.GetCurrentQuestCardInProgressId(gConstants.TableIdJungle);
 		
 		// The tier is numbered from 1: ids 1-10 give 1 and ids 11-20 give 2.
-		int var = (status-1)/10 + 1;
-		switch(var)
+		int tier = (status-1)/10 + 1;
+		switch(tier)
 		{
 		case 1:
 			PowerupSprite.spriteName = "pharaoh_magic";

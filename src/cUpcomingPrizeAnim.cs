@@ -35,11 +35,11 @@ public class cUpcomingPrizeAnim : MonoBehaviour {
 	{
 		if(currentRun < totalRuns)
 		{
-			// The int overload of Random.Range excludes the max, so table ids are 1–10 and prize
-			// ids 0–2.
-			int randTableId = Random.Range(1, 11);
-			int randPrizeId = Random.Range(0, 3);
-			string sprite = cQuestCard.GetPrizeSpriteName(cMasterPrefs.Instance.TableId, randTableId, randPrizeId);
+			// The int overload of Random.Range excludes the max, so prize ids are 1–10 and prize
+			// colors 0–2.
+			int randPrizeId = Random.Range(1, 11);
+			int randPrizeColor = Random.Range(0, 3);
+			string sprite = cQuestCard.GetPrizeSpriteName(cMasterPrefs.Instance.TableId, randPrizeId, randPrizeColor);
 			spriteObj.spriteName = sprite;
 			spriteObj.MakePixelPerfect();
 
