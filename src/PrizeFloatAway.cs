@@ -21,7 +21,7 @@ public class PrizeFloatAway : MonoBehaviour
 		}
 
 		Quaternion rotation = Quaternion.Euler(0, 0, 0);
-		Vector3 itemTargetPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		Vector3 itemTargetPos = transform.position;
 		GameObject prizeObject = (GameObject)Instantiate( cSpawner.coinRefData.pfx_prizeCollect, itemTargetPos, rotation);
 		prizeObject.transform.parent = transform;
 		transform.rotation = GetComponent<pOriginalPrizeState>().originalRotation;

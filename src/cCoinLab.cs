@@ -531,15 +531,12 @@ public static class cCoinLab
 
 	private static void SetCoinTab()
 	{
-		int upgradeSlotId = 0;
-		
 		NGUITools.SetActive(refs.tab_coins, true);
 		NGUITools.SetActive(refs.tab_karma, false);
 		NGUITools.SetActive(refs.tab_special, false);
 		
 		foreach (GameObject slot in refs.coin_slot_set) {
 			NGUITools.SetActive(slot, true);
-			upgradeSlotId++;
 		}
 		
 		UpdateBackground();

@@ -125,9 +125,7 @@ public static class cQuestCard
         refs = questCard.GetComponentInChildren<pQuestCardReferences>();
 
         cAudio.PlaySound(cAudio.Sound.islandOpen);
-        cellsList = new List<GameObject>();
-        // The new list is replaced at once by the reference's own list, so cellsList is the
-        // prefab's list, not a copy.
+        // cellsList is the prefab's own list, not a copy.
         cellsList = refs.cellsList;
         remainingCellsCount = 0;
         questRefs.questCardUI.SetActive(true);
@@ -187,7 +185,6 @@ public static class cQuestCard
     public static void InitializeCells(int questTier)
     {
         pQuestCellReferences Cellrefs;
-        int CellNo = 0;
         remainingCellsCount = 0;
         mQuestCell cellData;
         mQuestCard cardData = gEconomy.questCardsList[questTier];
@@ -603,8 +600,6 @@ public static class cQuestCard
         if (cellRevealedObj == null)
             return;
 
-        pQuestCellReferences cellrefs = cellRevealedObj.GetComponent<pQuestCellReferences>();
-
         cellRevealedObj.GetComponent<BoxCollider>().enabled = false;
 
         // The cell data is read from the card at gSimulation.currentTier, while
@@ -656,8 +651,6 @@ public static class cQuestCard
 
         if (cellRevealedObj == null)
             return;
-
-        pQuestCellReferences cellrefs = cellRevealedObj.GetComponent<pQuestCellReferences>();
 
         cellRevealedObj.GetComponent<BoxCollider>().enabled = false;
         
@@ -787,7 +780,7 @@ public static class cQuestCard
         dlgRefs.cellRevealEffect.SetActive(false);
         cellRevealAnimPlaying = false;
         // Limits event input for jigsawCam to the UIQuest layer once the reveal has ended.
-        cQuest.refs.jigsawCam.eventReceiverMask = (LayerMask)(1 << LayerMask.NameToLayer("UIQuest"));
+        cQuest.refs.jigsawCam.eventReceiverMask = 1 << LayerMask.NameToLayer("UIQuest");
     }
     #endregion
 
@@ -940,7 +933,7 @@ public static class cQuestCard
         // Does nothing when no card is open.
         if (questCard != null)
         {
-            (questCard.GetComponent<cQuestCardBuilder>()).AnimateReward();
+            questCard.GetComponent<cQuestCardBuilder>().AnimateReward();
         }
     }
 

@@ -21,9 +21,7 @@ public class eEventTimer: MonoBehaviour
 	/// </summary>
 	private void UpdateCounters()
 	{
-		TimeSpan ts;
-		
-		ts = new TimeSpan();
+		TimeSpan ts = new TimeSpan();
 		
 		bool showTimer = false;
 		

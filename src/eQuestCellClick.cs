@@ -95,7 +95,7 @@ public class eQuestCellClick : MonoBehaviour
 		if( cell.type == 0 || gSimulation.currentTier != cMasterPrefs.Instance.CurrentQuestCard ) // Empty cell.
 			return;
 
-		cQuestCard.	cellRevealedObj = this.gameObject;
+		cQuestCard.cellRevealedObj = this.gameObject;
 		cQuestCard.cellRevealedId = cellId; 
 		cardsTableId = gConstants.TableIdJungle;
 
@@ -145,7 +145,7 @@ public class eQuestCellClick : MonoBehaviour
 		case gConstants.kCoinUpgrade: // Chips. - Coins
 		{
 			// Upgrade cells treat quantity as the required upgrade level, not a count of items.
-			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) >= cell.quantity ? true : false;
+			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) >= cell.quantity;
 			if( !isEnough )
 			{
 				ShowNotEnoughDialog();
@@ -156,7 +156,7 @@ public class eQuestCellClick : MonoBehaviour
 		
 		case gConstants.kKarmaUpgrade: // Karma
 		{
-			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) >= cell.quantity ? true : false;
+			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) >= cell.quantity;
 			if( !isEnough )
 			{
 				ShowNotEnoughDialog();
@@ -167,7 +167,7 @@ public class eQuestCellClick : MonoBehaviour
 		
 		case gConstants.kSpecialUpgrade: // Special Chips
 		{
-			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) >= cell.quantity ? true : false;
+			bool isEnough = cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) >= cell.quantity;
 			if( !isEnough )
 			{
 				ShowNotEnoughDialog();
