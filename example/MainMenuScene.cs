@@ -1,4 +1,4 @@
-// The main menu: the HUD, its dialogs and the first commit's main-menu scripts.
+// The main menu: the HUD, its dialogs and the game's main-menu scripts.
 using UnityEngine;
 
 namespace Host

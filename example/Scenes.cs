@@ -1,4 +1,4 @@
-// The scenes the host builds for each screen: objects, reference holders and the first commit's
+// The scenes the host builds for each screen: objects, reference holders and the game's
 // scripts with their inspector values. No game rule runs here.
 using UnityEngine;
 
